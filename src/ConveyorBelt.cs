@@ -1,0 +1,34 @@
+using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
+
+public class ConveyorBelt : MonoBehaviour
+{
+	public float _Speed;
+	/// <summary>
+	/// Upgrade level, also used to pick the belt speed and raise customer speed.
+	/// </summary>
+	public int m_iSpeedIndex; // 升级等级
+
+	public CityManager cityManager;
+	 
+
+    void Start()
+	{
+		cityManager = GameObject.Find(transform.parent.name + "/CityManager").GetComponent<CityManager>();
+    }
+	void Update()
+	{
+		if(GameObject.FindGameObjectWithTag("MainCanvas") == null)
+		{ return; }
+
+		MainCamera MainCamera = Camera.main.GetComponent<MainCamera>();
+        // The belt turns only in an unlocked city that is on screen or next in view.
+        if (cityManager._bUnlocked)
+		{
+			bool bCondition = MainCamera._CurrentCityName == transform.parent.name 
+								|| MainCamera._NextCityName == transform.parent.name;
+			if(bCondition)
+				transform.Rotate(0, 0, Time.deltaTime * _Speed);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Ground : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Falling food objects are named with their numeric food index, so only those are destroyed on
+    /// contact; other colliders are left alone.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        
+        int i = 0;
+        if (int.TryParse(collision.name,out i))
+        {
+            Destroy(collision.gameObject);
+        }
+    }
+}
