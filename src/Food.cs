@@ -18,17 +18,17 @@ public class Food
     public double m_dLevel2UnlockPrice;
     public double m_dLevel3UnlockPrice;
     public double m_dLevel4UnlockPrice;
-    public Food(int iFoodId, string strFoodName,string strFoodName_EN, Sprite img, Sprite imgUp,double dUnitPrice, double dLeve1UnlockPrice, double dLevel2UnlockPrice, double dLevel3UnlockPrice, double dLevel4UnlockPrice)
+    public Food(int index, string type, string name, Sprite spriter, Sprite upperSpriter, double tempo, double money, double sum1, double sum2, double sum3)
     {
-        m_iFoodId = iFoodId;
-        m_strFoodName = strFoodName;
-        m_strFoodName_EN = strFoodName_EN;
-        m_img = img;
-        m_imgUp = imgUp;
-        m_dUnitPrice = dUnitPrice;
-        m_dLevel1UnlockPrice = dLeve1UnlockPrice;
-        m_dLevel2UnlockPrice = dLevel2UnlockPrice;
-        m_dLevel3UnlockPrice = dLevel3UnlockPrice;
-        m_dLevel4UnlockPrice = dLevel4UnlockPrice;
+        m_iFoodId = index;
+        m_strFoodName = type;
+        m_strFoodName_EN = name;
+        m_img = spriter;
+        m_imgUp = upperSpriter;
+        m_dUnitPrice = tempo;
+        m_dLevel1UnlockPrice = money;
+        m_dLevel2UnlockPrice = sum1;
+        m_dLevel3UnlockPrice = sum2;
+        m_dLevel4UnlockPrice = sum3;
     }
 }

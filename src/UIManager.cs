@@ -2018,17 +2018,26 @@ public class UIManager : MonoBehaviour
         SetGuide(GameManager._Instance.m_iGuide);
     }
 
+    /// <summary>
+    /// Finds a state object of the dish dialog by its path under ScoreContainer, also while
+    /// ResetFoodBtns has it hidden, where GameObject.Find would not see it.
+    /// </summary>
+    private GameObject FindFoodItem(string strPath)
+    {
+        return _DlgFoodUpgrade.transform.Find("DlgEffect/ScoreContainer/" + strPath).gameObject;
+    }
+
     private void ResetFoodBtns()
     {
         for (int i = 1; i < 4; i++)
         {
             for (int j = 1; j < 5; j++)
             {
-                GameObject.Find("ItemChef" + i + "/ItemBar" + j + "/Finish").SetActive(false);
-                GameObject.Find("ItemChef" + i + "/ItemBar" + j + "/Up").SetActive(false);
-                GameObject.Find("ItemChef" + i + "/ItemBar" + j + "/Locked").SetActive(false);
-                GameObject.Find("ItemChef" + i + "/ItemBar" + j + "/Unlocked").SetActive(false);
-                GameObject.Find("ItemChef" + i + "/ItemBar" + j + "/Disabled").SetActive(false);
+                FindFoodItem("ItemChef" + i + "/ItemBar" + j + "/Finish").SetActive(false);
+                FindFoodItem("ItemChef" + i + "/ItemBar" + j + "/Up").SetActive(false);
+                FindFoodItem("ItemChef" + i + "/ItemBar" + j + "/Locked").SetActive(false);
+                FindFoodItem("ItemChef" + i + "/ItemBar" + j + "/Unlocked").SetActive(false);
+                FindFoodItem("ItemChef" + i + "/ItemBar" + j + "/Disabled").SetActive(false);
             }
         }
     }
@@ -2225,16 +2234,16 @@ public class UIManager : MonoBehaviour
             switch (levelBar1)
             {
                 case 0:
-                    GameObject.Find("ItemChef" + i + "/ItemBar1/Locked").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar1/Locked").SetActive(true);
                     break;
                 case 1:
-                    GameObject.Find("ItemChef" + i + "/ItemBar1/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar1/Up").SetActive(true);
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food1.m_dLevel2UnlockPrice);
                         if (m_chefBlack.m_food1.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2242,7 +2251,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food1.m_dLevel2UnlockPrice);
                         if (m_chefWhite.m_food1.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2250,19 +2259,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food1.m_dLevel2UnlockPrice);
                         if (m_chefRed.m_food1.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 2:
-                    GameObject.Find("ItemChef" + i + "/ItemBar1/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar1/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food1.m_dLevel3UnlockPrice);
                         if (m_chefBlack.m_food1.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2270,7 +2279,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food1.m_dLevel3UnlockPrice);
                         if (m_chefWhite.m_food1.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2278,19 +2287,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food1.m_dLevel3UnlockPrice);
                         if (m_chefRed.m_food1.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 3:
-                    GameObject.Find("ItemChef" + i + "/ItemBar1/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar1/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food1.m_dLevel4UnlockPrice);
                         if (m_chefBlack.m_food1.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2298,7 +2307,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food1.m_dLevel4UnlockPrice);
                         if (m_chefWhite.m_food1.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2306,12 +2315,12 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar1/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food1.m_dLevel4UnlockPrice);
                         if (m_chefRed.m_food1.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar1/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 4:
-                    GameObject.Find("ItemChef" + i + "/ItemBar1/Finish").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar1/Finish").SetActive(true);
                     break;
             }
 
@@ -2320,46 +2329,46 @@ public class UIManager : MonoBehaviour
                 case 0:
                     if (levelBar1 == 4)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar2/Unlocked").SetActive(true);
+                        FindFoodItem("ItemChef" + i + "/ItemBar2/Unlocked").SetActive(true);
                     }
                     else
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar2/Locked").SetActive(true);
+                        FindFoodItem("ItemChef" + i + "/ItemBar2/Locked").SetActive(true);
                     }
                     if (i == 1)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar2/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food2.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar2/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food2.m_dLevel1UnlockPrice);
                         if (m_chefBlack.m_food2.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar2/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food2.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar2/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food2.m_dLevel1UnlockPrice);
                         if (m_chefWhite.m_food2.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar2/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food2.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar2/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food2.m_dLevel1UnlockPrice);
                         if (m_chefRed.m_food2.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 1:
-                    GameObject.Find("ItemChef" + i + "/ItemBar2/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar2/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food2.m_dLevel2UnlockPrice);
                         if (m_chefBlack.m_food2.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2367,7 +2376,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food2.m_dLevel2UnlockPrice);
                         if (m_chefWhite.m_food2.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2375,19 +2384,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food2.m_dLevel2UnlockPrice);
                         if (m_chefRed.m_food2.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 2:
-                    GameObject.Find("ItemChef" + i + "/ItemBar2/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar2/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food2.m_dLevel3UnlockPrice);
                         if (m_chefBlack.m_food2.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2395,7 +2404,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food2.m_dLevel3UnlockPrice);
                         if (m_chefWhite.m_food2.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2403,19 +2412,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food2.m_dLevel3UnlockPrice);
                         if (m_chefRed.m_food2.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 3:
-                    GameObject.Find("ItemChef" + i + "/ItemBar2/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar2/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food2.m_dLevel4UnlockPrice);
                         if (m_chefBlack.m_food2.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2423,7 +2432,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food2.m_dLevel4UnlockPrice);
                         if (m_chefWhite.m_food2.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2431,12 +2440,12 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar2/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food2.m_dLevel4UnlockPrice);
                         if (m_chefRed.m_food2.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar2/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 4:
-                    GameObject.Find("ItemChef" + i + "/ItemBar2/Finish").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar2/Finish").SetActive(true);
                     break;
             }
 
@@ -2445,46 +2454,46 @@ public class UIManager : MonoBehaviour
                 case 0:
                     if (levelBar2 == 4)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar3/Unlocked").SetActive(true);
+                        FindFoodItem("ItemChef" + i + "/ItemBar3/Unlocked").SetActive(true);
                     }
                     else
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar3/Locked").SetActive(true);
+                        FindFoodItem("ItemChef" + i + "/ItemBar3/Locked").SetActive(true);
                     }
                     if (i == 1)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar3/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food3.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar3/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food3.m_dLevel1UnlockPrice);
                         if (m_chefBlack.m_food3.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar3/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food3.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar3/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food3.m_dLevel1UnlockPrice);
                         if (m_chefWhite.m_food3.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar3/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food3.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar3/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food3.m_dLevel1UnlockPrice);
                         if (m_chefRed.m_food3.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 1:
-                    GameObject.Find("ItemChef" + i + "/ItemBar3/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar3/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food3.m_dLevel2UnlockPrice);
                         if (m_chefBlack.m_food3.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2492,7 +2501,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food3.m_dLevel2UnlockPrice);
                         if (m_chefWhite.m_food3.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2500,19 +2509,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food3.m_dLevel2UnlockPrice);
                         if (m_chefRed.m_food3.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 2:
-                    GameObject.Find("ItemChef" + i + "/ItemBar3/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar3/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food3.m_dLevel3UnlockPrice);
                         if (m_chefBlack.m_food3.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2520,7 +2529,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food3.m_dLevel3UnlockPrice);
                         if (m_chefWhite.m_food3.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2528,19 +2537,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food3.m_dLevel3UnlockPrice);
                         if (m_chefRed.m_food3.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 3:
-                    GameObject.Find("ItemChef" + i + "/ItemBar3/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar3/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food3.m_dLevel4UnlockPrice);
                         if (m_chefBlack.m_food3.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2548,7 +2557,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food3.m_dLevel4UnlockPrice);
                         if (m_chefWhite.m_food3.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2556,12 +2565,12 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar3/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food3.m_dLevel4UnlockPrice);
                         if (m_chefRed.m_food3.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar3/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 4:
-                    GameObject.Find("ItemChef" + i + "/ItemBar3/Finish").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar3/Finish").SetActive(true);
                     break;
             }
 
@@ -2570,47 +2579,47 @@ public class UIManager : MonoBehaviour
                 case 0:
                     if (levelBar3 == 4)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar4/Unlocked").SetActive(true);
+                        FindFoodItem("ItemChef" + i + "/ItemBar4/Unlocked").SetActive(true);
                     }
                     else
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar4/Locked").SetActive(true);
+                        FindFoodItem("ItemChef" + i + "/ItemBar4/Locked").SetActive(true);
                     }
                     if (i == 1)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar4/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food4.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar4/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food4.m_dLevel1UnlockPrice);
                         if (m_chefBlack.m_food4.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar4/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food4.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar4/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food4.m_dLevel1UnlockPrice);
                         if (m_chefWhite.m_food4.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
                     {
-                        GameObject.Find("ItemChef" + i + "/ItemBar4/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food4.m_dLevel1UnlockPrice);
+                        FindFoodItem("ItemChef" + i + "/ItemBar4/Unlocked/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food4.m_dLevel1UnlockPrice);
                         if (m_chefRed.m_food4.m_dLevel1UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
 
                     break;
                 case 1:
-                    GameObject.Find("ItemChef" + i + "/ItemBar4/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar4/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food4.m_dLevel2UnlockPrice);
                         if (m_chefBlack.m_food4.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2618,7 +2627,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food4.m_dLevel2UnlockPrice);
                         if (m_chefWhite.m_food4.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2626,19 +2635,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food4.m_dLevel2UnlockPrice);
                         if (m_chefRed.m_food4.m_dLevel2UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 2:
-                    GameObject.Find("ItemChef" + i + "/ItemBar4/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar4/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food4.m_dLevel3UnlockPrice);
                         if (m_chefBlack.m_food4.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2646,7 +2655,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food4.m_dLevel3UnlockPrice);
                         if (m_chefWhite.m_food4.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2654,19 +2663,19 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food4.m_dLevel3UnlockPrice);
                         if (m_chefRed.m_food4.m_dLevel3UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 3:
-                    GameObject.Find("ItemChef" + i + "/ItemBar4/Up").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar4/Up").SetActive(true);
 
                     if (i == 1)
                     {
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefBlack.m_food4.m_dLevel4UnlockPrice);
                         if (m_chefBlack.m_food4.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 2)
@@ -2674,7 +2683,7 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefWhite.m_food4.m_dLevel4UnlockPrice);
                         if (m_chefWhite.m_food4.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     if (i == 3)
@@ -2682,12 +2691,12 @@ public class UIManager : MonoBehaviour
                         GameObject.Find("ItemChef" + i + "/ItemBar4/Up/Price").GetComponent<Text>().text = Comm.ConvertToUnit(m_chefRed.m_food4.m_dLevel4UnlockPrice);
                         if (m_chefRed.m_food4.m_dLevel4UnlockPrice > GameManager._Instance.m_ulTotalMoney)
                         {
-                            GameObject.Find("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
+                            FindFoodItem("ItemChef" + i + "/ItemBar4/Disabled").SetActive(true);
                         }
                     }
                     break;
                 case 4:
-                    GameObject.Find("ItemChef" + i + "/ItemBar4/Finish").SetActive(true);
+                    FindFoodItem("ItemChef" + i + "/ItemBar4/Finish").SetActive(true);
                     break;
             }
 
