@@ -39,7 +39,7 @@ public class Chef : MonoBehaviour
 	/// </summary>
 	public float _NeedTime = 3;
 	/// <summary>
-	/// 0 black, 1 white, 2 red.
+	/// Inspector id, kept in the save.
 	/// </summary>
 	public int _ChefId;
 	/// <summary>
@@ -52,6 +52,10 @@ public class Chef : MonoBehaviour
 	public GameObject m_objWarning;
 
 	private string m_strCityName;
+	/// <summary>
+	/// 0 black, 1 white, 2 red: which four of the city's dishes and which saved chef are its own.
+	/// </summary>
+	private int m_iChefIndex;
 	private CityManager m_cityManager;
 	private float local_fTimeCount = 0;
 
@@ -62,15 +66,15 @@ public class Chef : MonoBehaviour
 		m_cityManager = GameObject.Find(m_strCityName + "/CityManager").GetComponent<CityManager>();
 
 		// Each city has twelve dishes in list order, four a chef: black, white, then red.
-		_ChefId = strChef == "chefWhite" ? 1 : (strChef == "chefRed" ? 2 : 0);
-		int iBase = (int.Parse(m_strCityName.Substring(4)) - 1) * 12 + _ChefId * 4;
+		m_iChefIndex = strChef == "chefWhite" ? 1 : (strChef == "chefRed" ? 2 : 0);
+		int iBase = (int.Parse(m_strCityName.Substring(4)) - 1) * 12 + m_iChefIndex * 4;
 		var foods = GameManager._Instance.m_listFoods;
 		m_food1 = foods[iBase];
 		m_food2 = foods[iBase + 1];
 		m_food3 = foods[iBase + 2];
 		m_food4 = foods[iBase + 3];
 
-		ResumeData(strChef);
+		ResumeData();
 	}
 
 	private void Update()
@@ -93,7 +97,7 @@ public class Chef : MonoBehaviour
 	/// Takes the levels and cooking time saved for this chef in its city; a new game keeps the
 	/// defaults.
 	/// </summary>
-	void ResumeData(string strChef)
+	void ResumeData()
 	{
 		Save save = GameManager._Instance.m_save;
 		if (save == null)
@@ -105,7 +109,7 @@ public class Chef : MonoBehaviour
 			{ continue; }
 
 			ArchiveCity archiveCity = save.listCity[i];
-			ArchiveChef archiveChef = _ChefId == 0 ? archiveCity.chefBlack : (_ChefId == 1 ? archiveCity.chefWhite : archiveCity.chefRed);
+			ArchiveChef archiveChef = m_iChefIndex == 0 ? archiveCity.chefBlack : (m_iChefIndex == 1 ? archiveCity.chefWhite : archiveCity.chefRed);
 			if (archiveChef == null)
 			{ return; }
 

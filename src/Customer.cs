@@ -63,7 +63,7 @@ public class Customer : MonoBehaviour
 	private float m_fTakeTime = 0.5f;
 	private float m_fDoneTime = 0.5f;
 	/// <summary>
-	/// Share of the payment left as a tip coin.
+	/// Share of the payment left as a tip coin, rounded up to whole money (Coin adds it as ulong).
 	/// </summary>
 	private double m_dTipRate = 0.1;
 	private float m_fArriveDistance = 0.2f;
@@ -248,7 +248,7 @@ public class Customer : MonoBehaviour
 
 		GameObject coin = Instantiate(Resources.Load<GameObject>("Prefabs/coin"), m_objChairPoint.position, Quaternion.identity);
 		coin.transform.parent = transform.parent;
-		coin.GetComponent<Coin>().m_dTip = dPay * m_dTipRate;
+		coin.GetComponent<Coin>().m_dTip = System.Math.Ceiling(dPay * m_dTipRate);
 
 		Destroy(m_objPlate.gameObject);
 		m_objPlate = null;

@@ -571,6 +571,8 @@ public class GameManager : MonoBehaviour {
             SceneParam.bMuteMusic = false;
             SceneParam.bMuteSound = false;
             SceneParam.iAdCountdown = 0;
+            m_iUnlockCityNumber = 1; // city1 is open in a new game
+            SceneParam.iUnlockCityNumber = m_iUnlockCityNumber;
             // Comm.HasGuide() true sets the guide past the last step, so Escape handling works at
             // once.
             if (Comm.HasGuide()) {

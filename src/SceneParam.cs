@@ -10,9 +10,9 @@ public class SceneParam
     /// </summary>
     public static int iAdCountdown = 0;
     /// <summary>
-    /// Open cities; a new game has city1 open. Payouts multiply by it.
+    /// Open cities, as GameManager counts them. Payouts multiply by it.
     /// </summary>
-    public static int iUnlockCityNumber = 1;
+    public static int iUnlockCityNumber = 0;
     /// <summary>
     /// A mini-game's winnings, added to the money on return.
     /// </summary>

@@ -886,6 +886,30 @@ public class UIManager : MonoBehaviour
         EnableChefLock(true);
     }
 
+    /// 点击未解锁的城市：钱够则付价解锁
+    public void OnUnlockCity(GameObject obj)
+    {
+        CityManager cityManager = GameObject.Find(obj.transform.parent.name + "/CityManager").GetComponent<CityManager>();
+        ulong ulPrice = (ulong)m_valueConfig.dtLockCity[obj.transform.parent.name];
+        if (!CheckClickForGuide(-1) || !CanClick() || GameManager._Instance.m_ulTotalMoney < ulPrice)
+        {
+            return;
+        }
+        GameManager._Instance.m_ulTotalMoney -= ulPrice;
+        cityManager._bUnlocked = true;
+        cityManager.m_objUnlockCity.SetActive(false);
+        cityManager.m_objUnlockCityDis.SetActive(false);
+        cityManager.m_objLockedChefBlack.SetActive(false);
+        cityManager.m_objChefBlack.SetActive(true);
+        cityManager.m_objChefBlack.GetComponentInChildren<Chef>()._Unlocked = true;
+        GameManager._Instance.m_iUnlockCityNumber++;
+        SceneParam.iUnlockCityNumber = GameManager._Instance.m_iUnlockCityNumber;
+        EnableChefLock(true);
+        m_mainCamera.PlayCityup();
+        GameObject.Find("MusicManager").GetComponent<MusicManager>().PlayMusic();
+        GameManager._Instance.CheckForUp();
+    }
+
     /// 解锁新菜品关闭界面
     public void OnCloseNewChefUp()
     {
