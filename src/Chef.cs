@@ -10,14 +10,10 @@ public class Chef : MonoBehaviour
 	/// <summary>
 	/// Its four dishes, taken by list position from GameManager.m_listFoods.
 	/// </summary>
-	[HideInInspector]
-	public Food m_food1;
-	[HideInInspector]
-	public Food m_food2;
-	[HideInInspector]
-	public Food m_food3;
-	[HideInInspector]
-	public Food m_food4;
+	[HideInInspector] public Food m_food1;
+	[HideInInspector] public Food m_food2;
+	[HideInInspector] public Food m_food3;
+	[HideInInspector] public Food m_food4;
 
 	/// <summary>
 	/// Dish levels; 0 is not unlocked yet. A new chef has dish 1 at level 1.

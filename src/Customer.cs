@@ -13,29 +13,22 @@ public class Customer : MonoBehaviour
 	/// Walking speed, given to the PolyNavAgent every frame; the belt level adds to it.
 	/// </summary>
 	public double _Speed = 3;
-	[HideInInspector]
-	public Transform m_objChairPoint;
-	[HideInInspector]
-	public int m_iChairIndex;
-	[HideInInspector]
-	public int m_iPrefabsIndex;
+	[HideInInspector] public Transform m_objChairPoint;
+	[HideInInspector] public int m_iChairIndex;
+	[HideInInspector] public int m_iPrefabsIndex;
 	/// <summary>
 	/// Index in CityManager.m_listFinishPoint of the claimed finish point; -1 when none.
 	/// </summary>
-	[HideInInspector]
-	public int m_iStandIndex = -1;
+	[HideInInspector] public int m_iStandIndex = -1;
 	/// <summary>
 	/// The claimed finish point's first child, where the customer stands to take the plate.
 	/// </summary>
-	[HideInInspector]
-	public Transform m_objStandPoint;
-	[HideInInspector]
-	public int m_iCurrentBev = (int)BevState.GoToChair;
+	[HideInInspector] public Transform m_objStandPoint;
+	[HideInInspector] public int m_iCurrentBev = (int)BevState.GoToChair;
 	/// <summary>
 	/// The plate carried or eaten from; null before it is taken and after paying.
 	/// </summary>
-	[HideInInspector]
-	public Transform m_objPlate;
+	[HideInInspector] public Transform m_objPlate;
 	/// <summary>
 	/// Seconds of eating; restored customers get a random 0 to 3 so they don't pay together.
 	/// </summary>
@@ -44,18 +37,12 @@ public class Customer : MonoBehaviour
 	/// <summary>
 	/// Each flag lets its animation start once: set on entering a step, cleared when played.
 	/// </summary>
-	[HideInInspector]
-	public bool m_bCanPlay_ANI_ZOULU = true;
-	[HideInInspector]
-	public bool m_bCanPlay_ANI_ZUOXIA = false;
-	[HideInInspector]
-	public bool m_bCanPlay_ANI_QISHEN = false;
-	[HideInInspector]
-	public bool m_bCanPlay_ANI_NAPANZI = false;
-	[HideInInspector]
-	public bool m_bCanPlay_ANI_NAPANZIZOU = false;
-	[HideInInspector]
-	public bool m_bCanPlay_ANI_CHIFAN = false;
+	[HideInInspector] public bool m_bCanPlay_ANI_ZOULU = true;
+	[HideInInspector] public bool m_bCanPlay_ANI_ZUOXIA = false;
+	[HideInInspector] public bool m_bCanPlay_ANI_QISHEN = false;
+	[HideInInspector] public bool m_bCanPlay_ANI_NAPANZI = false;
+	[HideInInspector] public bool m_bCanPlay_ANI_NAPANZIZOU = false;
+	[HideInInspector] public bool m_bCanPlay_ANI_CHIFAN = false;
 
 	/// <summary>
 	/// Seconds spent taking the plate and standing up after paying.
@@ -66,6 +53,10 @@ public class Customer : MonoBehaviour
 	/// Share of the payment left as a tip coin, rounded up to whole money (Coin adds it as ulong).
 	/// </summary>
 	private double m_dTipRate = 0.1;
+	/// <summary>
+	/// Money a dish's unit price pays at level 1, the same x100 the bonus round scores a dish at.
+	/// </summary>
+	private double m_dPriceRate = 100;
 	private float m_fArriveDistance = 0.2f;
 
 	private string m_strCityName;
@@ -255,7 +246,7 @@ public class Customer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sum of unit price x the cooking chef's level of each dish, times that chef's colour, flavour
+	/// Sum of unit price x m_dPriceRate x the cooking chef's level of each dish, times that chef's colour, flavour
 	/// and taste multiples and GameManager.m_fMulCoin. An unknown chef counts level 1, multiples 1.
 	/// </summary>
 	public double GetPayment(Plate plate)
@@ -266,7 +257,7 @@ public class Customer : MonoBehaviour
 		double dPay = 0;
 		for (int i = 0; i < plate.m_listFoods.Count; i++)
 		{
-			dPay += plate.m_listFoods[i].m_dUnitPrice * GetLevel(chef, plate.m_listFoods[i]);
+			dPay += plate.m_listFoods[i].m_dUnitPrice * m_dPriceRate * GetLevel(chef, plate.m_listFoods[i]);
 		}
 		if (chef != null)
 		{

@@ -28,7 +28,7 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1080;
-        public static int height = 1920;
+        public static int height = 2400;
     }
 
     public enum KeyCode { None, Escape, Space, Return }

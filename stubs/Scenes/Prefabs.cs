@@ -124,7 +124,7 @@ public static partial class GameScenes
         manager._Countdown = Obj("Countdown", game);
         Armature(manager._Countdown, 3);
 
-        var canvas = UI("Canvas", game, 540, 960, 1080, 1920);
+        var canvas = UI("Canvas", game, Screen.width / 2, Screen.height / 2, Screen.width, Screen.height);
         manager._DlgBonus = Off(Img("DlgBonus", canvas));
         Txt("TxtTotalPrice", manager._DlgBonus, "", 0, 100);
         Btn("BtnOk", manager._DlgBonus, 0, -150, 250, 100, manager, "OnClickOk");
@@ -153,7 +153,7 @@ public static partial class GameScenes
         music._Calc = Clip("Calc");
         var mini = Obj("MiniUIManager", game, 0, 0, typeof(MiniUIManager)).GetComponent<MiniUIManager>();
 
-        var canvas = UI("Canvas", game, 540, 960, 1080, 1920);
+        var canvas = UI("Canvas", game, Screen.width / 2, Screen.height / 2, Screen.width, Screen.height);
         var countdown = UI("Countdown", canvas, 0, 880, 800, 40, typeof(Slider)).GetComponent<Slider>();
         countdown.maxValue = 21;
         for (int k = 0; k < 4; k++)

@@ -41,14 +41,14 @@ public static partial class GameScenes
     {
         MainCam(typeof(Camera), typeof(MatchScreen));
         Obj("LogoManager", null, 0, 0, typeof(LogoManager));
-        Img("Logo", UI("Canvas", null, 540, 960, 1080, 1920), 0, 0, 600, 600);
+        Img("Logo", UI("Canvas", null, Screen.width / 2, Screen.height / 2, Screen.width, Screen.height), 0, 0, 600, 600);
     }
 
     static void BuildLoading()
     {
         MainCam(typeof(Camera), typeof(MainLoadingCamera));
         Obj("LoadingGameManager", null, 0, 0, typeof(LoadingGameManager));
-        var canvas = UI("Canvas", null, 540, 960, 1080, 1920);
+        var canvas = UI("Canvas", null, Screen.width / 2, Screen.height / 2, Screen.width, Screen.height);
         UI("Progress", canvas, 0, -600, 800, 40, typeof(Slider)).tag = "Progress";
         Txt("TxtProgress", canvas, "0%", 0, -520).gameObject.tag = "TxtProgress";
     }
@@ -77,7 +77,7 @@ public static partial class GameScenes
 
     static void BuildCanvas(GameManager gm, UIManager ui)
     {
-        var canvas = UI("Canvas", null, 540, 960, 1080, 1920);
+        var canvas = UI("Canvas", null, Screen.width / 2, Screen.height / 2, Screen.width, Screen.height);
         canvas.tag = "MainCanvas";
         ui._MainCanvas = canvas;
 
