@@ -27,6 +27,7 @@ public class Fat : MonoBehaviour
         m_tcCountdown = 21;
         m_objCountdown.GetComponent<Slider>().value = m_tcCountdown;
         this.GetComponent<AudioSource>().mute = SceneParam.bMuteMusic;
+        _objDestroyAni.GetComponentInChildren<UnityArmatureComponent>(true).AddDBEventListener(EventObject.COMPLETE, OnAniDestroy);
     }
 
     // Update is called once per frame
@@ -46,7 +47,7 @@ public class Fat : MonoBehaviour
                 // Publish the score before showing the dialog so the next scene reads the final
                 // total.
                 SceneParam.ulMiniTotalPrice = m_ulTotalPrice;
-                GameManager._Instance.m_ulTotalMoney = m_ulTotalPrice;
+                GameManager._Instance.m_ulTotalMoney += m_ulTotalPrice;
                 SceneParam.bFromScene = true;
                 _DlgBonus.SetActive(true);
                 GameObject.Find("GameFat(Clone)/MusicManager").GetComponent<MiniFatMusicManager>().PlayCalc();

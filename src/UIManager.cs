@@ -1139,7 +1139,9 @@ public class UIManager : MonoBehaviour
         }
         if (m_iAdType == 2)
         {
-            Invoke("ShowGameChange", 0.1f);
+            //换厨师与接食物两个小游戏轮流
+            Invoke(m_bGameFatNext ? "ShowGameFat" : "ShowGameChange", 0.1f);
+            m_bGameFatNext = !m_bGameFatNext;
         }
 
         if (m_iAdType == 3)
@@ -1265,6 +1267,15 @@ public class UIManager : MonoBehaviour
             Vector3 pos = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
             m_objGameChange = Instantiate(objPrefab, new Vector3(pos.x, pos.y, -5), Quaternion.identity) as GameObject;
         }
+    }
+
+    private bool m_bGameFatNext = false;
+
+    /// 加载接食物小游戏的预制体
+    void ShowGameFat()
+    {
+        Vector3 pos = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
+        m_objGameFat = Instantiate(Resources.Load<GameObject>("Prefabs/GameFat"), new Vector3(pos.x, pos.y, -5), Quaternion.identity) as GameObject;
     }
 
     /// 显示加速效果，设置传送带速度加快一倍
@@ -1623,6 +1634,37 @@ public class UIManager : MonoBehaviour
         m_mainCamera.PlayClose();
         _DlgFoodUpgrade.SetActive(false);
         _TouchLayer.SetActive(true);
+    }
+
+    /// 菜品界面向右翻页（新手指引第4步）
+    public void OnFoodPageRight()
+    {
+        if (!CheckClickForGuide(4))
+        {
+            return;
+        }
+        TurnFoodPage(1);
+    }
+
+    /// 菜品界面向左翻页（新手指引第5步）
+    public void OnFoodPageLeft()
+    {
+        if (!CheckClickForGuide(5))
+        {
+            return;
+        }
+        TurnFoodPage(-1);
+    }
+
+    private void TurnFoodPage(int iStep)
+    {
+        m_mainCamera.PlaySwitchChef();
+        m_iFoodPage = Math.Max(0, Math.Min(2, m_iFoodPage + iStep));
+        GameObject.Find("DlgFoodUpgrade/DlgEffect/ScoreContainer").GetComponent<ScrollRect>().horizontalNormalizedPosition = m_iFoodPage / 2f;
+
+        //设置新手引导
+        GameManager._Instance.m_iGuide++;
+        SetGuide(GameManager._Instance.m_iGuide);
     }
 
     private void InitDisbar()
@@ -2841,6 +2883,13 @@ public class UIManager : MonoBehaviour
         string strChef = obj.transform.parent.parent.name;
         string strType = obj.transform.parent.name;
 
+        //按显示的价格只为点击的技能付款
+        string strCity = Camera.main.GetComponent<MainCamera>()._CurrentCityName;
+        Chef chef = strChef == "ChefBlack" ? m_chefBlack : (strChef == "ChefWhite" ? m_chefWhite : m_chefRed);
+        if (strType == "Color") { GameManager._Instance.m_ulTotalMoney -= m_valueConfig.dtColor[strCity][chef.m_iLevelColor].ulPrice; }
+        if (strType == "Flavor") { GameManager._Instance.m_ulTotalMoney -= m_valueConfig.dtFlavor[strCity][chef.m_iLevelFlavor].ulPrice; }
+        if (strType == "Taste") { GameManager._Instance.m_ulTotalMoney -= m_valueConfig.dtTaste[strCity][chef.m_iLevelTaste].ulPrice; }
+
         if (strChef == "ChefBlack")
         {
             if (strType == "Color")
@@ -2887,7 +2936,7 @@ public class UIManager : MonoBehaviour
             }
         }
 
-        InitChefUpgrade(Camera.main.GetComponent<MainCamera>()._CurrentCityName, false);
+        InitChefUpgrade(Camera.main.GetComponent<MainCamera>()._CurrentCityName, true);
     }
 
     public void InitChefUpgrade(string strCityName, bool bSelf)

@@ -90,7 +90,10 @@ namespace UnityEngine.UI
         public float value { get => m_value; set => m_value = Math.Max(minValue, Math.Min(maxValue, value)); }
     }
 
-    public class ScrollRect : Behaviour { }
+    public class ScrollRect : Behaviour
+    {
+        public float horizontalNormalizedPosition;
+    }
 
     public class Button : Behaviour
     {

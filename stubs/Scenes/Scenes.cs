@@ -229,7 +229,7 @@ public static partial class GameScenes
         scroll.GetComponent<ScrollRect>().enabled = false;
         for (int i = 1; i <= 3; i++)
         {
-            var chef = UI("ItemChef" + i, scroll, 0, 0, 900, 1200);
+            var chef = UI("ItemChef" + i, scroll, (i - 1) * 1000, 0, 900, 1200);
             for (int j = 1; j <= 4; j++)
             {
                 var bar = UI("ItemBar" + j, chef, 0, 450 - (j - 1) * 300, 900, 250);
@@ -247,8 +247,8 @@ public static partial class GameScenes
                 Set(ui, "_Chef" + i + "Disbar" + j, Off(Img("Disbar", bar)));
             }
         }
-        Img("ImgLeft", effect, -460, 0, 80, 160);
-        Img("ImgRight", effect, 460, 0, 80, 160);
+        Btn("ImgLeft", effect, -460, 0, 80, 160, ui, "OnFoodPageLeft");
+        Btn("ImgRight", effect, 460, 0, 80, 160, ui, "OnFoodPageRight");
         Btn("BtnClose", effect, 450, 650, 80, 80, ui, "OnDlgFoodUpgradeClose");
     }
 
