@@ -904,7 +904,9 @@ public class UIManager : MonoBehaviour
         cityManager.m_objChefBlack.GetComponentInChildren<Chef>()._Unlocked = true;
         GameManager._Instance.m_iUnlockCityNumber++;
         SceneParam.iUnlockCityNumber = GameManager._Instance.m_iUnlockCityNumber;
-        EnableChefLock(true);
+        //该城市（不一定是当前城市）的厨师锁可点击
+        cityManager.m_objLockedChefWhite.GetComponentInChildren<BoxCollider2D>().enabled = true;
+        cityManager.m_objLockedChefRed.GetComponentInChildren<BoxCollider2D>().enabled = true;
         m_mainCamera.PlayCityup();
         GameObject.Find("MusicManager").GetComponent<MusicManager>().PlayMusic();
         GameManager._Instance.CheckForUp();
