@@ -30,7 +30,7 @@ public class StartAndSaveTests
         Assert.True(File.Exists(Path.Combine(GameRun.Dir, "saveFile2.json")));
         GameRun.EditSave(d => d["strTotalMoney"] = "1234567");
 
-        GameRun.Start(bKeepData: true).Run("wait 1.5");
+        GameRun.Start(bKeepData: true).Run("wait 0.04");
         Assert.Equal(1234567ul, GameManager._Instance.m_ulTotalMoney);
         Assert.Contains("使用主存档", File.ReadAllText(Path.Combine(GameRun.Dir, "debugLog.txt")));
 
