@@ -338,6 +338,8 @@ public class CityManager : MonoBehaviour
 		{ m_objChefRed.SetActive(true); }
 		else
 		{ m_objLockedChefRed.SetActive(true); }
+		// As in a fresh game, the chef locks of a city not bought yet cannot be tapped.
+		if (!_bUnlocked) { EnableLock(false, true); }
 
 
 		float fSpeed = GameManager._Instance.m_valueConfig.dtRotateSpeed[transform.parent.name][archiveCity.iSpeedIndex].fSpeed;

@@ -2140,6 +2140,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
+            m_chefWhite = null; //本城白厨师未雇佣，不沿用别城的
             _Chef2Disbar1.SetActive(true);
             _Chef2Disbar2.SetActive(true);
             _Chef2Disbar3.SetActive(true);
@@ -2159,6 +2160,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
+            m_chefRed = null;
 
             _Chef3Disbar1.SetActive(true);
             _Chef3Disbar2.SetActive(true);
@@ -2954,6 +2956,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
+            m_chefWhite = null; //本城白厨师未雇佣，不沿用别城的
             _wColorBtnLocked.SetActive(true);
             _wFlavorBtnLocked.SetActive(true);
             _wTasteBtnLocked.SetActive(true);
@@ -2965,6 +2968,7 @@ public class UIManager : MonoBehaviour
         }
         else
         {
+            m_chefRed = null;
             _rColorBtnLocked.SetActive(true);
             _rFlavorBtnLocked.SetActive(true);
             _rTasteBtnLocked.SetActive(true);

@@ -198,9 +198,11 @@ public static partial class GameScenes
         var chefs = UI("ChefContainer", ani, 0, 0, 800, 1200, typeof(Animator));
         string[] strChefs = { "ChefBlack", "ChefWhite", "ChefRed" };
         string[] strTypes = { "Color", "Flavor", "Taste" };
+        // The container slides between the chefs' pages, black in the middle: only one is on screen.
+        float[] fPageX = { 0, -1000, 1000 };
         for (int i = 0; i < 3; i++)
         {
-            var chef = UI(strChefs[i], chefs, 0, 0, 800, 1200);
+            var chef = UI(strChefs[i], chefs, fPageX[i], 0, 800, 1200);
             for (int j = 0; j < 3; j++)
             {
                 var type = UI(strTypes[j], chef, 0, 300 - j * 300, 800, 200);
