@@ -14,12 +14,14 @@ public class Card : MonoBehaviour
     /// </summary>
     private static int s_iTotalTimes;
     private static int s_iWinTimes;
+    private static ulong s_ulWon;
 
     // Start is called before the first frame update
     void Start()
     {
         s_iTotalTimes = 0;
         s_iWinTimes = 0;
+        s_ulWon = 0;
     }
 
     // Update is called once per frame
@@ -55,7 +57,7 @@ public class Card : MonoBehaviour
             }
 
             GameManager._Instance.m_ulTotalMoney += SceneParam.ulMiniTotalPrice;
-           
+            s_ulWon += SceneParam.ulMiniTotalPrice;
         }
 
         // After two picks the round ends. With no win, a consolation of half the win rate is paid.
@@ -65,14 +67,15 @@ public class Card : MonoBehaviour
             {
                 SceneParam.ulMiniTotalPrice = (ulong)(SceneParam.iUnlockCityNumber * SceneParam.iUnlockCityNumber * SceneParam.iUnlockCityNumber * 10000 * 2);
                 GameManager._Instance.m_ulTotalMoney += SceneParam.ulMiniTotalPrice;
+                s_ulWon = SceneParam.ulMiniTotalPrice;
             }
 
             changeScene.EnableCard(false);
             changeScene._DlgBonus.SetActive(true);
             changeScene.PlayBonus();
 
-            // The dialog shows the last amount set, not the sum of both picks.
-            GameObject.Find("GameChange(Clone)/Canvas/DlgBonus/TxtTotalPrice").GetComponent<Text>().text = Comm.ConvertToUnit(SceneParam.ulMiniTotalPrice);
+            // The dialog shows what both picks added.
+            GameObject.Find("GameChange(Clone)/Canvas/DlgBonus/TxtTotalPrice").GetComponent<Text>().text = Comm.ConvertToUnit(s_ulWon);
         }
     }
 }

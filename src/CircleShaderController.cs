@@ -18,14 +18,26 @@ public class CircleShaderController : MonoBehaviour
     /// </summary>
     [HideInInspector]
     public float m_fRadius;
+    private Image m_imgTarget;
 
     /// <summary>
-    /// Puts the spotlight on imgTarget.
+    /// Puts the spotlight on imgTarget and keeps it there while the target moves (a dialog that
+    /// pops in scales it).
     /// </summary>
     public void SetGuideFocus(Image imgTarget)
     {
-        m_vt3Center = imgTarget.transform.position;
-        RectTransform rt = imgTarget.GetComponent<RectTransform>();
+        m_imgTarget = imgTarget;
+        LateUpdate();
+    }
+
+    void LateUpdate()
+    {
+        if (m_imgTarget == null)
+        {
+            return;
+        }
+        m_vt3Center = m_imgTarget.transform.position;
+        RectTransform rt = m_imgTarget.GetComponent<RectTransform>();
         if (rt != null)
         {
             Vector3 vt3Scale = rt.lossyScale;

@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour {
 
         if (bAll)
         {
-            for (int i = 5; i <= 10; i++)
+            for (int i = 3; i <= 10; i++)
             {
                 string strCityName2 = "city" + i;
                 GameObject tmpResult2 = GameObject.Find(strCityName2);
