@@ -19,6 +19,9 @@ public class StartAndSaveTests
         Assert.Equal(12f, Camera.main.orthographicSize, 2);
         game.Run("wait 60");
         for (int i = 3; i <= 10; i++) Assert.NotNull(GameObject.Find("city" + i + "/CityManager"));
+
+        GameRun.Start("Logo").Run("wait 1");
+        Assert.Equal("MainScene", Runtime.ActiveScene);
     }
 
     [Fact]
