@@ -24,9 +24,7 @@ public class ChefTests
     /// <summary>A game saved by the back key, edited, and started again without time away.</summary>
     static GamePlayer SavedGame(Action<JsonData> edit)
     {
-        NewGame().Run("key escape");
-        GameRun.EditSave(d => { d["dOfflineTimestamp"] = 0.0; edit(d); });
-        var game = GameRun.Start(bKeepData: true);
+        var game = GameRun.StartFromSave(d => { d["dOfflineTimestamp"] = 0.0; edit(d); });
         game.Run("wait 0.5");
         return game;
     }

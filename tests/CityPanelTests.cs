@@ -15,14 +15,6 @@ public class CityPanelTests
     static bool SpeedBadge => Shows("Canvas/SpeedContainer/BtnSpeed", "Warning");
     static bool SeatBadge => Shows("Canvas/SeatContainer/BtnSeat", "Warning");
 
-    /// <summary>A game saved at once (the back key saves), its save edited, and started again.</summary>
-    static GamePlayer StartFromSave(Action<LitJson.JsonData> edit)
-    {
-        GameRun.Start().Run("wait 0.6\nkey escape");
-        GameRun.EditSave(edit);
-        return GameRun.Start(bKeepData: true);
-    }
-
     [Fact]
     public void DraggingUpScrollsCityByCityToCity10AndBack()
     {
@@ -61,7 +53,7 @@ public class CityPanelTests
     [Fact]
     public void TappingCity2WithMoneyEnoughOpensItForItsPriceAndARestartKeepsIt()
     {
-        var game = StartFromSave(d => d["strTotalMoney"] = "60000");
+        var game = GameRun.StartFromSave(d => d["strTotalMoney"] = "60000");
         game.Run("wait 0.5\nclick Canvas/DlgOfflineRewards/BgOfflineRewards/BtnNormal\ndrag 3514");
         ulong ulBefore = Money;
         game.Run("tap city2/UnlockCity");
@@ -167,7 +159,7 @@ public class CityPanelTests
     [Fact]
     public void AtTheLastLevelBothPanelsShowFinishAndNoBadgeWhateverTheMoney()
     {
-        var game = StartFromSave(d =>
+        var game = GameRun.StartFromSave(d =>
         {
             d["strTotalMoney"] = "900000000";
             d["listCity"][0]["iSpeedIndex"] = 9;
@@ -191,7 +183,7 @@ public class CityPanelTests
     [InlineData("1800", true, true)]
     public void AtStartTheBadgesAndDisabledButtonsFollowTheMoney(string strMoney, bool bSpeed, bool bSeat)
     {
-        var game = StartFromSave(d => d["strTotalMoney"] = strMoney);
+        var game = GameRun.StartFromSave(d => d["strTotalMoney"] = strMoney);
         game.Run("wait 0.5");
         Assert.Equal(ulong.Parse(strMoney), Money);
         Assert.Equal(bSpeed, SpeedBadge);

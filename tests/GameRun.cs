@@ -43,6 +43,14 @@ public static class GameRun
 
     public static string SavePath => Path.Combine(Dir, "saveFile.json");
 
+    /// <summary>A new game saved at once by the back key, its save edited, and started again.</summary>
+    public static GamePlayer StartFromSave(Action<LitJson.JsonData> edit)
+    {
+        Start().Run("wait 0.6\nkey escape");
+        EditSave(edit);
+        return Start(bKeepData: true);
+    }
+
     /// <summary>Edits the saved game as a file, as a player's device would keep it.</summary>
     public static void EditSave(Action<LitJson.JsonData> edit)
     {
