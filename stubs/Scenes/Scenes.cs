@@ -107,31 +107,13 @@ public static partial class GameScenes
         ui._MiniSpeedUp = Off(Img("MiniSpeedUp", fat, 0, 0, 0, 0, false));
         ui._MiniChange = Off(Img("MiniChange", fat, 0, 0, 0, 0, false));
 
-        // The three slide-out panels at the lower right: a toggle button, the upgrade button, and
-        // the finished and disabled states drawn over the upgrade button.
-        ui._SpeedContainer = UI("SpeedContainer", canvas, 420, -300, 240, 160, typeof(Animator));
-        gm._SpeedWarning = Off(Img("Warning", Btn("BtnSpeed", ui._SpeedContainer, 60, 0, 120, 120, ui, "OnUpgradeSpeedContainer"), 40, 40, 30, 30, false));
-        var speedUp = Btn("BtnUpgrade", ui._SpeedContainer, -60, 0, 120, 120, ui, "OnSpeedUpgrade");
-        ui._ImgSpeed = speedUp.GetComponent<Image>();
-        Txt("TxtLevel", ui._SpeedContainer, "", -60, 80);
-        Txt("TxtPrice", ui._SpeedContainer, "", -60, -80);
-        Off(Img("BtnFinish", ui._SpeedContainer, -60, 0, 120, 120));
-        Off(Img("BtnDisabled", ui._SpeedContainer, -60, 0, 120, 120));
-        var speedDis = Off(Img("SpeedContainerDis", canvas, 420, -300, 240, 160));
-
-        ui._SeatContainer = UI("SeatContainer", canvas, 420, -500, 240, 160, typeof(Animator));
-        gm._SeatWaring = Off(Img("Warning", Btn("BtnSeat", ui._SeatContainer, 60, 0, 120, 120, ui, "OnUpgradeSeatContainer"), 40, 40, 30, 30, false));
-        var seatUp = Btn("BtnUpgrade", ui._SeatContainer, -60, 0, 120, 120, ui, "OnSeatUpgrade");
-        ui._ImgSeat = seatUp.GetComponent<Image>();
-        Txt("TxtLevel", ui._SeatContainer, "", -60, 80);
-        Txt("TxtPrice", ui._SeatContainer, "", -60, -80);
-        Off(Img("BtnFinish", ui._SeatContainer, -60, 0, 120, 120));
-        Off(Img("BtnDisabled", ui._SeatContainer, -60, 0, 120, 120));
-        var seatDis = Off(Img("SeatContainerDis", canvas, 420, -500, 240, 160));
-        var speedPanel = Add<SpeedContainer>(ui._SpeedContainer);
-        Set(speedPanel, "_SpeedContainerDis", speedDis);
-        var seatPanel = Add<SeatContainer>(ui._SeatContainer);
-        Set(seatPanel, "_SeatContainerDis", seatDis);
+        // The three slide-out panels at the lower right; the dish panel opens the dish dialog.
+        ui._SpeedContainer = Panel("SpeedContainer", canvas, -300, ui, "BtnSpeed", "OnUpgradeSpeedContainer", "OnSpeedUpgrade", out gm._SpeedWarning, out var speedDis);
+        ui._ImgSpeed = ui._SpeedContainer.transform.Find("BtnUpgrade").GetComponent<Image>();
+        ui._SeatContainer = Panel("SeatContainer", canvas, -500, ui, "BtnSeat", "OnUpgradeSeatContainer", "OnSeatUpgrade", out gm._SeatWaring, out var seatDis);
+        ui._ImgSeat = ui._SeatContainer.transform.Find("BtnUpgrade").GetComponent<Image>();
+        Set(Add<SpeedContainer>(ui._SpeedContainer), "_SpeedContainerDis", speedDis);
+        Set(Add<SeatContainer>(ui._SeatContainer), "_SeatContainerDis", seatDis);
 
         ui._FoodContainer = UI("FoodContainer", canvas, 420, -700, 240, 160, typeof(Animator));
         gm._FoodWaring = Off(Img("Warning", Btn("BtnFood", ui._FoodContainer, 60, 0, 120, 120, ui, "OnUpgradeFoodContainer"), 40, 40, 30, 30, false));
@@ -148,6 +130,22 @@ public static partial class GameScenes
         ui._GuideDialog = Off(Img("GuideDialog", canvas, 0, 0, 120, 120, false));
         ui._GuideMsg = Off(Img("GuideMsg", canvas, 0, 0, 800, 200, false));
         ui._GuideDialogText = Txt("Text", ui._GuideMsg).gameObject;
+    }
+
+    /// <summary>A slide-out panel at the lower right: its toggle button with the badge, the upgrade
+    /// button with its level and price, the finished and disabled covers over the upgrade button,
+    /// and the NAMEDis cover over the whole panel.</summary>
+    static GameObject Panel(string strName, GameObject canvas, float y, UIManager ui, string strToggle, string strOnToggle, string strOnUpgrade, out GameObject objWarning, out GameObject objDis)
+    {
+        var panel = UI(strName, canvas, 420, y, 240, 160, typeof(Animator));
+        objWarning = Off(Img("Warning", Btn(strToggle, panel, 60, 0, 120, 120, ui, strOnToggle), 40, 40, 30, 30, false));
+        Btn("BtnUpgrade", panel, -60, 0, 120, 120, ui, strOnUpgrade);
+        Txt("TxtLevel", panel, "", -60, 80);
+        Txt("TxtPrice", panel, "", -60, -80);
+        Off(Img("BtnFinish", panel, -60, 0, 120, 120));
+        Off(Img("BtnDisabled", panel, -60, 0, 120, 120));
+        objDis = Off(Img(strName + "Dis", canvas, 420, y, 240, 160));
+        return panel;
     }
 
     static void BuildDialogs(GameObject canvas, UIManager ui)
