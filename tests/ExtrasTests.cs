@@ -40,6 +40,7 @@ public class ExtrasTests
             Assert.Equal(i, GameManager._Instance.m_iGuide);
             Assert.Contains("active", GameRun.Show("Canvas/Guide"));
             Assert.Equal(GameObject.Find(targets[i]).transform.position, UI._Guide.GetComponent<CircleShaderController>().m_vt3Center);
+            Assert.Contains(": covered by ", game.Run("click Canvas/BtnChef"));
             Assert.Equal("", game.Run("click " + targets[i]));
         }
         Assert.True(GameManager._Instance.m_iGuide > GameManager._Instance.m_iTotalGuide);
@@ -47,6 +48,7 @@ public class ExtrasTests
         Assert.True(File.Exists(Path.Combine(GameRun.Dir, "hasGuide.data")));
         Assert.Equal("", game.Run("click DlgFoodUpgrade/DlgEffect/BtnClose"));
         Assert.Contains("active", GameRun.Show("Canvas/TouchLayer"));
+        Assert.Equal("", game.Run("click Canvas/BtnChef"));
 
         GameRun.Start(bKeepData: true, bPastGuide: false).Run("wait 1.5");
         Assert.Equal(GameManager._Instance.m_iTotalGuide + 1, GameManager._Instance.m_iGuide);

@@ -107,6 +107,10 @@ public static partial class GameScenes
         ui._MiniSpeedUp = Off(Img("MiniSpeedUp", fat, 0, 0, 0, 0, false));
         ui._MiniChange = Off(Img("MiniChange", fat, 0, 0, 0, 0, false));
 
+        // While the guide runs, this cover takes the touches meant for the buttons built before
+        // it; the guide's targets (the panels and the dialogs) lie over it.
+        gm._DisGuideForMain = Off(Img("DisGuideForMain", canvas));
+
         // The three slide-out panels at the lower right; the dish panel opens the dish dialog.
         ui._SpeedContainer = Panel("SpeedContainer", canvas, -300, ui, "BtnSpeed", "OnUpgradeSpeedContainer", "OnSpeedUpgrade", out gm._SpeedWarning, out var speedDis);
         ui._ImgSpeed = ui._SpeedContainer.transform.Find("BtnUpgrade").GetComponent<Image>();
@@ -123,7 +127,6 @@ public static partial class GameScenes
         BuildDialogs(canvas, ui);
 
         ui._DlgAdv = Off(Img("DlgAdv", canvas));
-        gm._DisGuideForMain = Off(Img("DisGuideForMain", canvas, 0, 0, 0, 0, false));
         ui._DisGuide = Off(Img("DisGuide", canvas));
         ui._Guide = Off(Img("Guide", canvas, 0, 0, 0, 0, false));
         Add<CircleShaderController>(ui._Guide);
