@@ -36,6 +36,9 @@ public class Card : MonoBehaviour
         ChangeGameManager changeScene = goChange.GetComponent<ChangeGameManager>();
         changeScene.PlayChoose();
 
+        // A cup is picked once: its collider goes off.
+        GetComponent<BoxCollider2D>().enabled = false;
+
         changeScene.m_strTarget = transform.parent.name;
         changeScene.m_bCanTarget = true;
 

@@ -311,14 +311,14 @@ public class ChangeGameManager : MonoBehaviour
                 go.transform.localPosition = new Vector3(0, 0, 0);
                 m_bCanClose = false;
                 m_id++;
-                // Once m_id reaches 5, shuffling starts after one second.
-                if (m_id >= 5)
+                m_bCanOpen = true;
+                // Once all six cups, Card0 to Card5, have been shown, shuffling starts after one second.
+                if (m_id > 5)
                 {
                     m_bCanClose = false;
                     m_bCanOpen = false;
                     Invoke("SetChange", 1);
                 }
-                m_bCanOpen = true;
                 PlayClick();
             }
         }

@@ -1264,7 +1264,7 @@ public class FoodStore
                     type: "",
                     name: "水果味提拉米苏",
                     spriter: Resources.Load<Sprite>(path: "Images/City7/Env/Tiramisu1"),
-                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish4"),
+                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish5"),
                     tempo: tempo5,
                     money: 0,
                     sum1: sum,
@@ -1278,7 +1278,7 @@ public class FoodStore
                     type: "",
                     name: "巧克力味提拉米苏",
                     spriter: Resources.Load<Sprite>(path: "Images/City7/Env/Tiramisu2"),
-                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish5"),
+                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish6"),
                     tempo: tempo6,
                     money: sum,
                     sum1: sum * 2,
@@ -1292,7 +1292,7 @@ public class FoodStore
                     type: "",
                     name: "原味提拉米苏",
                     spriter: Resources.Load<Sprite>(path: "Images/City7/Env/Tiramisu3"),
-                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish6"),
+                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish7"),
                     tempo: tempo7,
                     money: sum,
                     sum1: sum * 2,
@@ -1306,7 +1306,7 @@ public class FoodStore
                     type: "",
                     name: "抹茶味提拉米苏",
                     spriter: Resources.Load<Sprite>(path: "Images/City7/Env/Tiramisu4"),
-                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish7"),
+                    upperSpriter: Resources.Load<Sprite>(path: "Images/City7/UpFoods/dish8"),
                     tempo: tempo8,
                     money: sum,
                     sum1: sum * 2,
@@ -1511,9 +1511,9 @@ public class FoodStore
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City8/UpFoods/dish9"),
                     tempo: tempo9,
                     money: 0,
-                    sum1: sum * 2,
-                    sum2: sum * 2 * 2,
-                    sum3: sum * 2 * 3));
+                    sum1: sum,
+                    sum2: sum * 2,
+                    sum3: sum * 3));
 
             sum = tempo10 * 6400;
             this.m_listFoods.Add(

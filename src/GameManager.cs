@@ -438,14 +438,18 @@ public class GameManager : MonoBehaviour {
         Comm.WriteDebugLog("----开始读档----");
         if (File.Exists(Comm.SavePath)) {
             StreamReader sr = new StreamReader(Comm.SavePath);
-            Save saveData = JsonMapper.ToObject<Save>(sr.ReadToEnd());
+            // A file cut short or left empty by an interrupted write does not parse: null, as any
+            // parse failure, so the backup is tried.
+            Save saveData = null;
+            try { saveData = JsonMapper.ToObject<Save>(sr.ReadToEnd()); } catch (JsonException) { }
             sr.Close();
             if (saveData != null) {
                 if (!IsCompleted(saveData)) {
                     Comm.WriteDebugLog("主存档损坏");
                     if (File.Exists(Comm.SavePath2)) {
                         StreamReader sr2 = new StreamReader(Comm.SavePath2);
-                        Save saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd());
+                        Save saveData2 = null;
+                        try { saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd()); } catch (JsonException) { }
                         sr2.Close();
                         if (saveData2 != null) {
                             if (!IsCompleted(saveData2)) {
@@ -472,7 +476,8 @@ public class GameManager : MonoBehaviour {
                 Comm.WriteDebugLog("主存档解析失败");
                 if (File.Exists(Comm.SavePath2)) {
                     StreamReader sr2 = new StreamReader(Comm.SavePath2);
-                    Save saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd());
+                    Save saveData2 = null;
+                    try { saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd()); } catch (JsonException) { }
                     sr2.Close();
                     if (saveData2 != null) {
                         if (!IsCompleted(saveData2)) {
@@ -497,7 +502,8 @@ public class GameManager : MonoBehaviour {
             Comm.WriteDebugLog("主存档不存在");
             if (File.Exists(Comm.SavePath2)) {
                 StreamReader sr2 = new StreamReader(Comm.SavePath2);
-                Save saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd());
+                Save saveData2 = null;
+                try { saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd()); } catch (JsonException) { }
                 sr2.Close();
                 if (saveData2 != null) {
                     if (!IsCompleted(saveData2)) {
@@ -801,13 +807,13 @@ public class GameManager : MonoBehaviour {
             return false;
         }
         if (iLevelColor < 10 || iLevelFlavor < 10 || iLevelTaste < 10) {
-            if (m_valueConfig.dtColor[strCity][iLevelColor].ulPrice <= m_ulTotalMoney) {
+            if (iLevelColor < 10 && m_valueConfig.dtColor[strCity][iLevelColor].ulPrice <= m_ulTotalMoney) {
                 return true;
             }
-            if (m_valueConfig.dtFlavor[strCity][iLevelFlavor].ulPrice <= m_ulTotalMoney) {
+            if (iLevelFlavor < 10 && m_valueConfig.dtFlavor[strCity][iLevelFlavor].ulPrice <= m_ulTotalMoney) {
                 return true;
             }
-            if (m_valueConfig.dtTaste[strCity][iLevelTaste].ulPrice <= m_ulTotalMoney) {
+            if (iLevelTaste < 10 && m_valueConfig.dtTaste[strCity][iLevelTaste].ulPrice <= m_ulTotalMoney) {
                 return true;
             }
         }

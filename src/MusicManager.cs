@@ -21,10 +21,15 @@ public class MusicManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The current volumes are saved in component order so ResumeVolume can restore them.
+    /// The current volumes are saved in component order so ResumeVolume can restore them. A second
+    /// call first restores the volumes saved by the earlier one, so those are the ones kept.
     /// </summary>
     public void SetVolume(float fVolume)
     {
+        if (m_listVolume.Count > 0)
+        {
+            ResumeVolume();
+        }
         AudioSource[] source = GameObject.Find("Main Camera").GetComponents<AudioSource>();
         foreach (AudioSource item in source)
         {

@@ -1721,7 +1721,6 @@ public class UIManager : MonoBehaviour
         {
             if (obj.transform.parent.name == "ItemBar1")
             {
-                m_chefBlack.m_levelFood1 = 1;
                 for (int i = 0; i < listFood.Count; i++)
                 {
                     if (m_chefBlack.m_food1.m_iFoodId == listFood[i].m_iFoodId)
@@ -1730,11 +1729,14 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefBlack.m_levelFood1 = 1;
+                }
 
             }
             if (obj.transform.parent.name == "ItemBar2")
             {
-                m_chefBlack.m_levelFood2 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1744,10 +1746,13 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefBlack.m_levelFood2 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar3")
             {
-                m_chefBlack.m_levelFood3 = 1;
 
 
                 for (int i = 0; i < listFood.Count; i++)
@@ -1758,10 +1763,13 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefBlack.m_levelFood3 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar4")
             {
-                m_chefBlack.m_levelFood4 = 1;
 
 
                 for (int i = 0; i < listFood.Count; i++)
@@ -1772,6 +1780,10 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefBlack.m_levelFood4 = 1;
+                }
             }
         }
 
@@ -1779,7 +1791,6 @@ public class UIManager : MonoBehaviour
         {
             if (obj.transform.parent.name == "ItemBar1")
             {
-                m_chefWhite.m_levelFood1 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1789,10 +1800,13 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefWhite.m_levelFood1 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar2")
             {
-                m_chefWhite.m_levelFood2 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1802,10 +1816,13 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefWhite.m_levelFood2 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar3")
             {
-                m_chefWhite.m_levelFood3 = 1;
 
 
                 for (int i = 0; i < listFood.Count; i++)
@@ -1816,10 +1833,13 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefWhite.m_levelFood3 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar4")
             {
-                m_chefWhite.m_levelFood4 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1829,6 +1849,10 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefWhite.m_levelFood4 = 1;
+                }
             }
         }
 
@@ -1836,7 +1860,6 @@ public class UIManager : MonoBehaviour
         {
             if (obj.transform.parent.name == "ItemBar1")
             {
-                m_chefRed.m_levelFood1 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1846,11 +1869,14 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefRed.m_levelFood1 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar2")
             {
 
-                m_chefRed.m_levelFood2 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1860,11 +1886,14 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefRed.m_levelFood2 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar3")
             {
 
-                m_chefRed.m_levelFood3 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1874,10 +1903,13 @@ public class UIManager : MonoBehaviour
                         break;
                     }
                 }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefRed.m_levelFood3 = 1;
+                }
             }
             if (obj.transform.parent.name == "ItemBar4")
             {
-                m_chefRed.m_levelFood4 = 1;
 
                 for (int i = 0; i < listFood.Count; i++)
                 {
@@ -1886,6 +1918,10 @@ public class UIManager : MonoBehaviour
                         cost = listFood[i].m_dLevel1UnlockPrice;
                         break;
                     }
+                }
+                if (GameManager._Instance.m_ulTotalMoney >= (ulong)cost)
+                {
+                    m_chefRed.m_levelFood4 = 1;
                 }
             }
         }
@@ -1901,7 +1937,8 @@ public class UIManager : MonoBehaviour
         ReflushFoodUpgradeDlg(Camera.main.GetComponent<MainCamera>()._CurrentCityName);
     }
 
-    private void SubForFoodUp(Chef chef, int iFoodIndex)
+    /// Pays the next level's price; false, and nothing paid, when the money is short.
+    private bool SubForFoodUp(Chef chef, int iFoodIndex)
     {
         double cost = 0;
 
@@ -1979,10 +2016,11 @@ public class UIManager : MonoBehaviour
 
         if (GameManager._Instance.m_ulTotalMoney < (ulong)cost)
         {
-            return;
+            return false;
         }
 
         GameManager._Instance.m_ulTotalMoney -= (ulong)cost;
+        return true;
     }
 
     //菜品升级方法
@@ -1998,27 +2036,31 @@ public class UIManager : MonoBehaviour
         {
             if (obj.transform.parent.name == "ItemBar1")
             {
-                SubForFoodUp(m_chefBlack, 1);
-
-                m_chefBlack.m_levelFood1++;
+                if (SubForFoodUp(m_chefBlack, 1))
+                {
+                    m_chefBlack.m_levelFood1++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar2")
             {
-                SubForFoodUp(m_chefBlack, 2);
-
-                m_chefBlack.m_levelFood2++;
+                if (SubForFoodUp(m_chefBlack, 2))
+                {
+                    m_chefBlack.m_levelFood2++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar3")
             {
-                SubForFoodUp(m_chefBlack, 3);
-
-                m_chefBlack.m_levelFood3++;
+                if (SubForFoodUp(m_chefBlack, 3))
+                {
+                    m_chefBlack.m_levelFood3++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar4")
             {
-                SubForFoodUp(m_chefBlack, 4);
-
-                m_chefBlack.m_levelFood4++;
+                if (SubForFoodUp(m_chefBlack, 4))
+                {
+                    m_chefBlack.m_levelFood4++;
+                }
             }
         }
 
@@ -2026,27 +2068,31 @@ public class UIManager : MonoBehaviour
         {
             if (obj.transform.parent.name == "ItemBar1")
             {
-                SubForFoodUp(m_chefWhite, 1);
-
-                m_chefWhite.m_levelFood1++;
+                if (SubForFoodUp(m_chefWhite, 1))
+                {
+                    m_chefWhite.m_levelFood1++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar2")
             {
-                SubForFoodUp(m_chefWhite, 2);
-
-                m_chefWhite.m_levelFood2++;
+                if (SubForFoodUp(m_chefWhite, 2))
+                {
+                    m_chefWhite.m_levelFood2++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar3")
             {
-                SubForFoodUp(m_chefWhite, 3);
-
-                m_chefWhite.m_levelFood3++;
+                if (SubForFoodUp(m_chefWhite, 3))
+                {
+                    m_chefWhite.m_levelFood3++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar4")
             {
-                SubForFoodUp(m_chefWhite, 4);
-
-                m_chefWhite.m_levelFood4++;
+                if (SubForFoodUp(m_chefWhite, 4))
+                {
+                    m_chefWhite.m_levelFood4++;
+                }
             }
         }
 
@@ -2054,27 +2100,31 @@ public class UIManager : MonoBehaviour
         {
             if (obj.transform.parent.name == "ItemBar1")
             {
-                SubForFoodUp(m_chefRed, 1);
-
-                m_chefRed.m_levelFood1++;
+                if (SubForFoodUp(m_chefRed, 1))
+                {
+                    m_chefRed.m_levelFood1++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar2")
             {
-                SubForFoodUp(m_chefRed, 2);
-
-                m_chefRed.m_levelFood2++;
+                if (SubForFoodUp(m_chefRed, 2))
+                {
+                    m_chefRed.m_levelFood2++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar3")
             {
-                SubForFoodUp(m_chefRed, 3);
-
-                m_chefRed.m_levelFood3++;
+                if (SubForFoodUp(m_chefRed, 3))
+                {
+                    m_chefRed.m_levelFood3++;
+                }
             }
             if (obj.transform.parent.name == "ItemBar4")
             {
-                SubForFoodUp(m_chefRed, 4);
-
-                m_chefRed.m_levelFood4++;
+                if (SubForFoodUp(m_chefRed, 4))
+                {
+                    m_chefRed.m_levelFood4++;
+                }
             }
         }
 
@@ -2887,12 +2937,16 @@ public class UIManager : MonoBehaviour
         string strChef = obj.transform.parent.parent.name;
         string strType = obj.transform.parent.name;
 
-        //按显示的价格只为点击的技能付款
+        //按显示的价格只为点击的技能付款，钱不够则不升级
         string strCity = Camera.main.GetComponent<MainCamera>()._CurrentCityName;
         Chef chef = strChef == "ChefBlack" ? m_chefBlack : (strChef == "ChefWhite" ? m_chefWhite : m_chefRed);
-        if (strType == "Color") { GameManager._Instance.m_ulTotalMoney -= m_valueConfig.dtColor[strCity][chef.m_iLevelColor].ulPrice; }
-        if (strType == "Flavor") { GameManager._Instance.m_ulTotalMoney -= m_valueConfig.dtFlavor[strCity][chef.m_iLevelFlavor].ulPrice; }
-        if (strType == "Taste") { GameManager._Instance.m_ulTotalMoney -= m_valueConfig.dtTaste[strCity][chef.m_iLevelTaste].ulPrice; }
+        ulong ulPrice = strType == "Color" ? m_valueConfig.dtColor[strCity][chef.m_iLevelColor].ulPrice
+            : (strType == "Flavor" ? m_valueConfig.dtFlavor[strCity][chef.m_iLevelFlavor].ulPrice : m_valueConfig.dtTaste[strCity][chef.m_iLevelTaste].ulPrice);
+        if (GameManager._Instance.m_ulTotalMoney < ulPrice)
+        {
+            return;
+        }
+        GameManager._Instance.m_ulTotalMoney -= ulPrice;
 
         if (strChef == "ChefBlack")
         {

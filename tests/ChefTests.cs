@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -156,16 +157,43 @@ public class ChefTests
     [InlineData("tap city1/chefBlack/armatureName", "FoodPage/ItemBar1/BtnUp", "Disabled")]
     [InlineData("click Canvas/BtnChef", "ChefBlack/Color/BtnUnlocked", "BtnDisabled")]
     [InlineData("click Canvas/FoodContainer/BtnUnlock", "ItemChef1/ItemBar1/Up", "Disabled")]
+    [InlineData("click Canvas/FoodContainer/BtnUnlock", "ItemChef1/ItemBar2/Unlocked", "Disabled", 4)]
     [InlineData("tap city1/LockedChefWhite/lock", "Canvas/DlgChefUnlocked/Box/BtnUnlock", "BtnDisabled")]
-    public void ShortOfMoneyNothingIsBought(string strOpen, string strButton, string strCover)
+    public void ShortOfMoneyNothingIsBought(string strOpen, string strButton, string strCover, int iFood1 = 1)
     {
-        var game = SavedGame(d => d["strTotalMoney"] = "50");
+        var game = SavedGame(d => { d["strTotalMoney"] = "50"; d["listCity"][0]["chefBlack"]["iLevelFood1"] = iFood1; });
         game.Run(strOpen);
         Assert.Contains("covered by " + strCover, game.Run("click " + strButton));
+        // The button's own handler, reached past its cover, takes nothing either.
+        GameObject.Find(strButton).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Chef black = ChefOf("Black");
         Assert.Equal(50ul, Money);
-        Assert.Equal((0, 1), (black.m_iLevelColor, black.m_levelFood1));
+        Assert.Equal((0, iFood1, 0), (black.m_iLevelColor, black.m_levelFood1, black.m_levelFood2));
         Assert.Contains("not active", GameRun.Show("city1/chefWhite"));
+    }
+
+    /// <summary>The chef's badge asks for an affordable skill below the last level; one at the last
+    /// level (price 0) does not count.</summary>
+    [Theory]
+    [InlineData("50", false)]
+    [InlineData("1500", true)]
+    public void ChefBadgeShowsForAnAffordableSkillBelowTheLastLevel(string strMoney, bool bShown)
+    {
+        SavedGame(d => { d["strTotalMoney"] = strMoney; d["listCity"][0]["chefBlack"]["iLevelColor"] = 10; });
+        Assert.Equal(bShown, GameRun.Show("city1/chefBlack").Contains("warning"));
+    }
+
+    /// <summary>Each city's twelve dishes have twelve images, and a group's free first dish is priced
+    /// by no larger multiple of its unit price than the group's next dish.</summary>
+    [Fact]
+    public void DishTablesGiveEachDishItsImageAndEachGroupOneMultiple()
+    {
+        var foods = new FoodStore().m_listFoods;
+        for (int c = 0; c < 10; c++)
+            Assert.Equal(12, foods.Where(f => (f.m_iFoodId - 1) / 12 == c).Select(f => f.m_imgUp).Distinct().Count());
+        for (int i = 0; i + 1 < foods.Count; i++)
+            if (foods[i].m_dLevel1UnlockPrice == 0)
+                Assert.InRange(foods[i].m_dLevel2UnlockPrice / foods[i].m_dUnitPrice, 1, foods[i + 1].m_dLevel1UnlockPrice / foods[i + 1].m_dUnitPrice);
     }
 
     /// <summary>A skill at level L shows dtColor/dtFlavor/dtTaste[city][L]: doubling from 1k, 1.5k

@@ -187,7 +187,11 @@ public class ExtrasTests
         var losers = Enumerable.Range(0, 6).Except(winners).ToList();
         var picks = winners.Take(iWins).Concat(losers).Take(2);
         ulong ulBefore = Money;
-        foreach (int k in picks) Assert.Equal("", game.Run("tap " + CardPath(k) + "/Lid"));
+        foreach (int k in picks)
+        {
+            Assert.Equal("", game.Run("tap " + CardPath(k) + "/Lid"));
+            Assert.Contains("nothing to touch", game.Run("tap " + CardPath(k) + "/Lid"));
+        }
         ulong ulGain = Money - ulBefore;
         return (GameRun.Show("GameChange(Clone)/Canvas/DlgBonus/TxtTotalPrice").Split('"')[1], ulGain);
     }
@@ -202,6 +206,7 @@ public class ExtrasTests
         var (strShown, ulGain) = PlayCupGame(game, iWins);
         Assert.Equal(Comm.ConvertToUnit(ulBonus), strShown);
         Assert.InRange(ulGain, ulBonus, ulBonus + 500);
+        GameObject.Find("MusicManager").GetComponent<MusicManager>().SetVolume(0);
         game.Run("click GameChange(Clone)/Canvas/DlgBonus/BtnOk\nwait 0.2");
         Assert.Equal("GameChange(Clone): not active", GameRun.Show("GameChange(Clone)"));
         Assert.Contains("active", GameRun.Show("Canvas/TouchLayer"));

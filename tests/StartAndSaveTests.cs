@@ -41,6 +41,11 @@ public class StartAndSaveTests
         GameRun.Start(bKeepData: true).Run("wait 0.1");
         Assert.NotEqual(1234567ul, GameManager._Instance.m_ulTotalMoney);
         Assert.EndsWith("[ 使用备用存档 ]", File.ReadAllText(Path.Combine(GameRun.Dir, "debugLog.txt")).TrimEnd());
+
+        string strSave = File.ReadAllText(GameRun.SavePath);
+        File.WriteAllText(GameRun.SavePath, strSave.Substring(0, strSave.Length / 2));
+        GameRun.Start(bKeepData: true).Run("wait 0.1");
+        Assert.EndsWith("[ 使用备用存档 ]", File.ReadAllText(Path.Combine(GameRun.Dir, "debugLog.txt")).TrimEnd());
     }
 
     [Theory]
