@@ -4,7 +4,7 @@ using LitJson;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J8, J9, J10, J11: the dish dialog, the chef upgrade dialog, a chef's own panel and
+/// <summary>The dish dialog, the chef upgrade dialog, a chef's own panel and
 /// hiring, each kept by a restart.</summary>
 public class ChefTests
 {

@@ -4,8 +4,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J12 scrolling between cities and unlocking one; J6, J7 belt speed and seat panels;
-/// J20 their upgrade badges.</summary>
+/// <summary>Scrolling between cities and unlocking one; belt speed and seat panels and their
+/// upgrade badges.</summary>
 public class CityPanelTests
 {
     static MainCamera Cam => Camera.main.GetComponent<MainCamera>();

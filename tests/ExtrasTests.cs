@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J5, J13–J19: settings, the guide, offline and background earnings, quitting, rewarded
+/// <summary>Settings, the guide, offline and background earnings, quitting, rewarded
 /// ads, the Fat head and both mini-games.</summary>
 public class ExtrasTests
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J3: customers, chefs, plates, payment and tip coins.</summary>
+/// <summary>Customers, chefs, plates, payment and tip coins.</summary>
 public class RestaurantTests
 {
     static CityManager City(int i) => GameObject.Find("city" + i + "/CityManager").GetComponent<CityManager>();

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1, J2, J4: start, new game, saving and restoring.</summary>
+/// <summary>Start, new game, saving and restoring.</summary>
 public class StartAndSaveTests
 {
     [Fact]
