@@ -59,7 +59,7 @@ namespace DragonBones
         public float duration = 1;
         readonly Dictionary<string, List<ListenerDelegate<EventObject>>> m_listeners = new Dictionary<string, List<ListenerDelegate<EventObject>>>();
         Animation m_animation;
-        public new Animation animation => m_animation ?? (m_animation = new Animation { m_owner = this });
+        public Animation animation => m_animation ?? (m_animation = new Animation { m_owner = this });
 
         public void AddDBEventListener(string type, ListenerDelegate<EventObject> listener)
         {

@@ -189,14 +189,8 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
 
-        /// <summary>The sounds played in a frame's place, for the start program to tell.</summary>
-        public static readonly List<string> Played = new List<string>();
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => PlayClipAtPoint(clip, position, 1);
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
-        {
-            Played.Add(clip ? clip.name : "(none)");
-            if (Played.Count > 100) Played.RemoveAt(0);
-        }
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
     }
 
     /// <summary>Holds the parameters that the scripts set; the animations themselves are art.</summary>

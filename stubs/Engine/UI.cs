@@ -41,9 +41,6 @@ namespace UnityEngine.Events
             foreach (var p in m_persistent) e.m_persistent.Add(((Object)remap(p.target), p.resolve, p.method, (Object)remap(p.arg)));
             return e;
         }
-
-        /// <summary>The handlers wired, "Script.Method", for the start program to tell.</summary>
-        public IEnumerable<string> Describe() => m_persistent.Select(p => p.method);
     }
 }
 
