@@ -25,16 +25,16 @@ public class FoodStore
             // Later cities carry on the same sequence: city 2 starts at 13, city 3 at 25, and so
             // on up to 120 in city 10. Every dish therefore has a distinct rate, and rate and
             // index cover the same 1–120 range.
-            double wheat = 1;
-            double corn = 2;
-            double carrot = 3;
-            double beet = 4;
-            double egg = 5;
-            double tomato = 6;
-            double eggplant = 7;
-            double onion = 8;
-            double tempoMin = 9;
-            double tempoMax = 10;
+            double tempo1 = 1;
+            double tempo2 = 2;
+            double tempo3 = 3;
+            double tempo4 = 4;
+            double tempo5 = 5;
+            double tempo6 = 6;
+            double tempo7 = 7;
+            double tempo8 = 8;
+            double tempo9 = 9;
+            double tempo10 = 10;
             // One scratch value is reused for every dish in this block. Each dish sets it just
             // before its Add, so each entry's prices depend only on its own assignment and not on
             // the one before. Reordering the dishes is harmless as long as each assignment stays
@@ -46,7 +46,7 @@ public class FoodStore
             // Here sum = 1 * 80 = 80. The first dish of every group has an unlock price of 0, so
             // it starts available, and its three upgrade costs are 1x, 2x and 3x sum: 80, 160,
             // 240.
-            sum = wheat * 80;
+            sum = tempo1 * 80;
             // Resources.Load looks up the path under a Resources folder and returns null if no
             // sprite is found there. A renamed or moved image therefore gives a Food with a null
             // picture rather than an error at this point. Both paths are loaded while the
@@ -58,7 +58,7 @@ public class FoodStore
                     name: "脆鸡堡",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hamburger1"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish1"),
-                    tempo: wheat,
+                    tempo: tempo1,
                     money: 0,
                     sum1: sum,
                     sum2: sum * 2,
@@ -68,7 +68,7 @@ public class FoodStore
             // price is sum itself, and the upgrades are 2x, 3x and 4x sum. With rate 2: sum = 160,
             // unlock 160, upgrades 320, 480, 640. Every costed dish's first upgrade is twice its
             // unlock price.
-            sum = corn * 80;
+            sum = tempo2 * 80;
             this.m_listFoods.Add(
                 new Food(
                     index: 6,
@@ -76,13 +76,13 @@ public class FoodStore
                     name: "培根鸡蛋堡",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hamburger2"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish2"),
-                    tempo: corn,
+                    tempo: tempo2,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = carrot * 80;
+            sum = tempo3 * 80;
             this.m_listFoods.Add(
                 new Food(
                     index: 7,
@@ -90,13 +90,13 @@ public class FoodStore
                     name: "芝士牛肉堡",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hamburger3"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish3"),
-                    tempo: carrot,
+                    tempo: tempo3,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = beet * 80;
+            sum = tempo4 * 80;
             this.m_listFoods.Add(
                 new Food(
                     index: 8,
@@ -104,7 +104,7 @@ public class FoodStore
                     name: "虾堡",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hamburger4"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish4"),
-                    tempo: beet,
+                    tempo: tempo4,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
@@ -113,7 +113,7 @@ public class FoodStore
             // The second group starts here, and its multiplier doubles to 160. The unlock price
             // goes back to 0 because this is the group's first dish. Worked: 5 * 160 = 800, with
             // upgrades 800, 1600, 2400.
-            sum = egg * 160;
+            sum = tempo5 * 160;
             this.m_listFoods.Add(
                 new Food(
                     index: 9,
@@ -121,13 +121,13 @@ public class FoodStore
                     name: "纽约街头热狗",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hotdog1"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish5"),
-                    tempo: egg,
+                    tempo: tempo5,
                     money: 0,
                     sum1: sum,
                     sum2: sum * 2,
                     sum3: sum * 3));
 
-            sum = tomato * 160;
+            sum = tempo6 * 160;
             this.m_listFoods.Add(
                 new Food(
                     index: 10,
@@ -135,13 +135,13 @@ public class FoodStore
                     name: "田园时蔬热狗",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hotdog2"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish6"),
-                    tempo: tomato,
+                    tempo: tempo6,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = eggplant * 160;
+            sum = tempo7 * 160;
             this.m_listFoods.Add(
                 new Food(
                     index: 11,
@@ -149,13 +149,13 @@ public class FoodStore
                     name: "玉米面热狗",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hotdog3"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish7"),
-                    tempo: eggplant,
+                    tempo: tempo7,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = onion * 160;
+            sum = tempo8 * 160;
             this.m_listFoods.Add(
                 new Food(
                     index: 12,
@@ -163,7 +163,7 @@ public class FoodStore
                     name: "芝加哥热狗",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/hotdog4"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish8"),
-                    tempo: onion,
+                    tempo: tempo8,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
@@ -173,7 +173,7 @@ public class FoodStore
             // dishes are added after the hotdogs but take indices 1–4, which is lower than any
             // other dish in this city. Worked: 9 * 320 = 2880, unlock 0, upgrades 2880, 5760,
             // 8640.
-            sum = tempoMin * 320;
+            sum = tempo9 * 320;
             this.m_listFoods.Add(
                 new Food(
                     index: 1,
@@ -181,13 +181,13 @@ public class FoodStore
                     name: "香酥鸡肉卷",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/Chicken_roll1"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish9"),
-                    tempo: tempoMin,
+                    tempo: tempo9,
                     money: 0,
                     sum1: sum,
                     sum2: sum * 2,
                     sum3: sum * 3));
 
-            sum = tempoMax * 320;
+            sum = tempo10 * 320;
             this.m_listFoods.Add(
                 new Food(
                     index: 2,
@@ -195,7 +195,7 @@ public class FoodStore
                     name: "蔬菜鸡肉卷",
                     spriter: Resources.Load<Sprite>(path: "Images/City1/Env/Chicken_roll2"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City1/UpFoods/dish10"),
-                    tempo: tempoMax,
+                    tempo: tempo10,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
@@ -232,26 +232,26 @@ public class FoodStore
                     sum3: sum * 4));
         }
         {
-            // The local names in city 2 are only labels for the rates 13 to 24; the numbers are
-            // what matter. The multipliers for the three groups are 640, 1280 and 1600.
-            double ore = 13;
-            double methane = 14;
-            double paraffin = 15;
-            double coal = 16;
-            double iron = 17;
-            double copper = 18;
-            double protoGem = 19;
-            double silicone = 20;
-            double diamond = 21;
-            double diamondOre = 22;
-            double tempo1 = 23;
-            double tempo2 = 24;
+            // City 2's rates run from 13 to 24. The multipliers for the three groups are 640,
+            // 1280 and 1600.
+            double tempo1 = 13;
+            double tempo2 = 14;
+            double tempo3 = 15;
+            double tempo4 = 16;
+            double tempo5 = 17;
+            double tempo6 = 18;
+            double tempo7 = 19;
+            double tempo8 = 20;
+            double tempo9 = 21;
+            double tempo10 = 22;
+            double tempo11 = 23;
+            double tempo12 = 24;
 
             double sum;
 
             // 13 * 640 = 8320. This dish has an unlock price of 0 and upgrades of 8320, 16640,
             // 24960.
-            sum = ore * 640;
+            sum = tempo1 * 640;
             this.m_listFoods.Add(
                 new Food(
                     index: 17,
@@ -259,13 +259,13 @@ public class FoodStore
                     name: "奶酪",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/cheese1"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish1"),
-                    tempo: ore,
+                    tempo: tempo1,
                     money: 0,
                     sum1: sum,
                     sum2: sum * 2,
                     sum3: sum * 3));
 
-            sum = methane * 640;
+            sum = tempo2 * 640;
             this.m_listFoods.Add(
                 new Food(
                     index: 18,
@@ -273,13 +273,13 @@ public class FoodStore
                     name: "奶酪慕斯",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/cheese2"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish2"),
-                    tempo: methane,
+                    tempo: tempo2,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = paraffin * 640;
+            sum = tempo3 * 640;
             this.m_listFoods.Add(
                 new Food(
                     index: 19,
@@ -287,13 +287,13 @@ public class FoodStore
                     name: "奶酪蛋糕",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/cheese3"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish3"),
-                    tempo: paraffin,
+                    tempo: tempo3,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = coal * 640;
+            sum = tempo4 * 640;
             this.m_listFoods.Add(
                 new Food(
                     index: 20,
@@ -301,7 +301,7 @@ public class FoodStore
                     name: "奶酪条",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/cheese4"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish4"),
-                    tempo: coal,
+                    tempo: tempo4,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
@@ -309,7 +309,7 @@ public class FoodStore
 
             // 17 * 1280 = 21760. The sandwich group's first dish is free, with upgrades of 21760,
             // 43520, 65280.
-            sum = iron * 1280;
+            sum = tempo5 * 1280;
             this.m_listFoods.Add(
                 new Food(
                     index: 21,
@@ -317,13 +317,13 @@ public class FoodStore
                     name: "蔬菜三明治",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Sandwich1"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish5"),
-                    tempo: iron,
+                    tempo: tempo5,
                     money: 0,
                     sum1: sum,
                     sum2: sum * 2,
                     sum3: sum * 3));
 
-            sum = copper * 1280;
+            sum = tempo6 * 1280;
             this.m_listFoods.Add(
                 new Food(
                     index: 22,
@@ -331,13 +331,13 @@ public class FoodStore
                     name: "鸡蛋三明治",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Sandwich2"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish6"),
-                    tempo: copper,
+                    tempo: tempo6,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = protoGem * 1280;
+            sum = tempo7 * 1280;
             this.m_listFoods.Add(
                 new Food(
                     index: 23,
@@ -345,13 +345,13 @@ public class FoodStore
                     name: "牛肉三明治",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Sandwich3"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish7"),
-                    tempo: protoGem,
+                    tempo: tempo7,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = silicone * 1280;
+            sum = tempo8 * 1280;
             this.m_listFoods.Add(
                 new Food(
                     index: 24,
@@ -359,7 +359,7 @@ public class FoodStore
                     name: "沙拉三明治",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Sandwich4"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish8"),
-                    tempo: silicone,
+                    tempo: tempo8,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
@@ -369,7 +369,7 @@ public class FoodStore
             // unlike city 1, where the steps were 80, 160, 320. In every later city the third
             // multiplier is 2.5 times the first: 960 to 2400, 1280 to 3200, and so on. Worked: 21
             // * 1600 = 33600.
-            sum = diamond * 1600;
+            sum = tempo9 * 1600;
             this.m_listFoods.Add(
                 new Food(
                     index: 13,
@@ -377,13 +377,13 @@ public class FoodStore
                     name: "培根秋葵",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Bacon1"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish9"),
-                    tempo: diamond,
+                    tempo: tempo9,
                     money: 0,
                     sum1: sum,
                     sum2: sum * 2,
                     sum3: sum * 3));
 
-            sum = diamondOre * 1600;
+            sum = tempo10 * 1600;
             this.m_listFoods.Add(
                 new Food(
                     index: 14,
@@ -391,13 +391,13 @@ public class FoodStore
                     name: "烤培根",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Bacon2"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish10"),
-                    tempo: diamondOre,
+                    tempo: tempo10,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = tempo1 * 1600;
+            sum = tempo11 * 1600;
             this.m_listFoods.Add(
                 new Food(
                     index: 15,
@@ -405,13 +405,13 @@ public class FoodStore
                     name: "培根金针菇",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Bacon3"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish11"),
-                    tempo: tempo1,
+                    tempo: tempo11,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
                     sum3: sum * 4));
 
-            sum = tempo2 * 1600;
+            sum = tempo12 * 1600;
             this.m_listFoods.Add(
                 new Food(
                     index: 16,
@@ -419,7 +419,7 @@ public class FoodStore
                     name: "培根串串",
                     spriter: Resources.Load<Sprite>(path: "Images/City2/Env/Bacon4"),
                     upperSpriter: Resources.Load<Sprite>(path: "Images/City2/UpFoods/dish12"),
-                    tempo: tempo2,
+                    tempo: tempo12,
                     money: sum,
                     sum1: sum * 2,
                     sum2: sum * 3,
