@@ -15,7 +15,7 @@ public class GameManager : MonoBehaviour {
     public static GameManager _Instance;
     [HideInInspector]
     public Save m_save;
-    int m_iMiddleTime = 0;
+    int m_iOfflineSeconds = 0;
     [HideInInspector]
     public List<Food> m_listFoods = null;
     private UIManager m_uiManager;
@@ -35,7 +35,7 @@ public class GameManager : MonoBehaviour {
     public Transform m_tfTotalMoney = null;
     public GameObject _DisGuideForMain = null;
     private int m_iCityIndex = 5;
-    private float fTimeCount = 0;
+    private float m_fTimeCount = 0;
     private float m_tcSave = 0;
     private float m_tcSave2 = 0;
     private float m_tcReflush = 0;
@@ -122,13 +122,13 @@ public class GameManager : MonoBehaviour {
         {
             for (int i = 3; i <= 10; i++)
             {
-                string strCityName2 = "city" + i;
-                GameObject tmpResult2 = GameObject.Find(strCityName2);
-                if (tmpResult2 == null)
+                string strCityName = "city" + i;
+                GameObject tmpResult = GameObject.Find(strCityName);
+                if (tmpResult == null)
                 {
-                    GameObject tempCity2 = Instantiate(Resources.Load<GameObject>("CityPrefabs/" + strCityName2));
-                    tempCity2.transform.localPosition = new Vector3(-0.15f, ((i - 1) * 35.14f + 6.56f), 0);
-                    tempCity2.name = strCityName2;
+                    GameObject tempCity = Instantiate(Resources.Load<GameObject>("CityPrefabs/" + strCityName));
+                    tempCity.transform.localPosition = new Vector3(-0.15f, ((i - 1) * 35.14f + 6.56f), 0);
+                    tempCity.name = strCityName;
                 }
             }
         }
@@ -156,11 +156,11 @@ public class GameManager : MonoBehaviour {
             m_bCanReflush = true;
         }
 
-        fTimeCount += Time.deltaTime;
-        if(fTimeCount >= 1)
+        m_fTimeCount += Time.deltaTime;
+        if(m_fTimeCount >= 1)
         {
             ShowTotalMoney();
-            fTimeCount = 0;
+            m_fTimeCount = 0;
         }
 
         // Escape loads every remaining city first, because SaveData does nothing until city10
@@ -214,7 +214,7 @@ public class GameManager : MonoBehaviour {
     /// resized.
     /// </summary>
     private void AniTotalMoney() {
-        if (m_tfTotalMoney as Transform) {
+        if (m_tfTotalMoney) {
             m_tfTotalMoney.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
             m_tfTotalMoney.DOShakeScale(_DoParm1, _DoParm2, 10, 90, true).OnComplete(() => {
                 m_tfTotalMoney.DOKill();
@@ -227,8 +227,7 @@ public class GameManager : MonoBehaviour {
         tempSaveData.strTotalMoney = m_ulTotalMoney.ToString();
         // Save time is stored as UTC seconds since 1970. ResumeBaseData and GetOfflineRewards
         // measure elapsed time against it.
-        double ts = (DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds;
-        tempSaveData.dOfflineTimestamp = ts;
+        tempSaveData.dOfflineTimestamp = (DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds;
         tempSaveData.bMuteMusic = SceneParam.bMuteMusic;
         tempSaveData.bMuteSound = SceneParam.bMuteSound;
         tempSaveData.iAdCountdown = SceneParam.iAdCountdown;
@@ -607,11 +606,11 @@ public class GameManager : MonoBehaviour {
             TimeSpan toNow = dt.Subtract(new DateTime(1970, 1, 1));
             if (m_dOfflineTimestamp != 0) {
                 dOfflineRewards = toNow.TotalSeconds - m_dOfflineTimestamp;
-                m_iMiddleTime = (int)dOfflineRewards;
+                m_iOfflineSeconds = (int)dOfflineRewards;
                 // Up to one day offline pays ×100 per second. From one day to under ten days pays
                 // ×60, and ten days or more pays ×40. For example, 2 days is 172800 s × 60 =
                 // 10,368,000, and with 3 cities that is 31,104,000.
-                if (m_iMiddleTime > 3600 * 24)
+                if (m_iOfflineSeconds > 3600 * 24)
                 {
                     if ((int)(dOfflineRewards / (3600 * 24)) < 10)
                     {
@@ -700,13 +699,13 @@ public class GameManager : MonoBehaviour {
     public double GetExtraMoney() {
         double dResult = 0;
         for (int i = 1; i <= 10; i++) {
-            GameObject tmpResult = GameObject.Find("city" + i + "/CityManager");
-            if (tmpResult != null) {
-                List<Transform> branchs = tmpResult.GetComponent<CityManager>().m_listCustomers;
-                for (int j = 0; j < branchs.Count; j++) {
-                    Transform tempobj = branchs[j].GetComponentInChildren<Customer>().m_objPlate;
-                    if (tempobj != null) {
-                        Plate tmpPlate = tempobj.GetComponent<Plate>();
+            GameObject objCityManager = GameObject.Find("city" + i + "/CityManager");
+            if (objCityManager != null) {
+                List<Transform> listCustomers = objCityManager.GetComponent<CityManager>().m_listCustomers;
+                for (int j = 0; j < listCustomers.Count; j++) {
+                    Transform tfPlate = listCustomers[j].GetComponentInChildren<Customer>().m_objPlate;
+                    if (tfPlate != null) {
+                        Plate tmpPlate = tfPlate.GetComponent<Plate>();
                         for (int k = 0; k < tmpPlate.m_listFoods.Count; k++) {
                             dResult += tmpPlate.m_listFoods[k].m_dUnitPrice;
                         }
@@ -722,9 +721,9 @@ public class GameManager : MonoBehaviour {
         CheckSpeed();
 
         string strCityName = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainCamera>()._CurrentCityName;
-        GameObject tmpResult = GameObject.Find(strCityName + "/chefBlack/eye");
-        if (tmpResult != null) {
-            Chef tmpChef = tmpResult.GetComponent<Chef>();
+        GameObject objChef = GameObject.Find(strCityName + "/chefBlack/eye");
+        if (objChef != null) {
+            Chef tmpChef = objChef.GetComponent<Chef>();
             if (CheckChef(strCityName, tmpChef)) {
                 tmpChef.m_objWarning.SetActive(true);
             }
@@ -733,9 +732,9 @@ public class GameManager : MonoBehaviour {
             }
         }
 
-        tmpResult = GameObject.Find(strCityName + "/chefWhite/eye");
-        if (tmpResult != null) {
-            Chef tmpChef = tmpResult.GetComponent<Chef>();
+        objChef = GameObject.Find(strCityName + "/chefWhite/eye");
+        if (objChef != null) {
+            Chef tmpChef = objChef.GetComponent<Chef>();
             if (CheckChef(strCityName, tmpChef)) {
                 tmpChef.m_objWarning.SetActive(true);
             }
@@ -744,9 +743,9 @@ public class GameManager : MonoBehaviour {
             }
         }
 
-        tmpResult = GameObject.Find(strCityName + "/chefRed/eye");
-        if (tmpResult != null) {
-            Chef tmpChef = tmpResult.GetComponent<Chef>();
+        objChef = GameObject.Find(strCityName + "/chefRed/eye");
+        if (objChef != null) {
+            Chef tmpChef = objChef.GetComponent<Chef>();
             if (CheckChef(strCityName, tmpChef)) {
                 tmpChef.m_objWarning.SetActive(true);
             }
@@ -830,9 +829,9 @@ public class GameManager : MonoBehaviour {
         m_uiManager.m_iFoodPage = 0;
 
         string strCityName = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainCamera>()._CurrentCityName;
-        GameObject tmpResult = GameObject.Find(strCityName + "/chefBlack/eye");
-        if (tmpResult != null) {
-            Chef tmpChef = tmpResult.GetComponent<Chef>();
+        GameObject objChef = GameObject.Find(strCityName + "/chefBlack/eye");
+        if (objChef != null) {
+            Chef tmpChef = objChef.GetComponent<Chef>();
             if (CheckFood(strCityName, tmpChef)) {
                 _FoodWaring.SetActive(true);
                 m_uiManager.m_iFoodPage = 0;
@@ -841,9 +840,9 @@ public class GameManager : MonoBehaviour {
             iTotalLevel += tmpChef.m_levelFood1 + tmpChef.m_levelFood2 + tmpChef.m_levelFood3 + tmpChef.m_levelFood4;
         }
 
-        tmpResult = GameObject.Find(strCityName + "/chefWhite/eye");
-        if (tmpResult != null) {
-            Chef tmpChef = tmpResult.GetComponent<Chef>();
+        objChef = GameObject.Find(strCityName + "/chefWhite/eye");
+        if (objChef != null) {
+            Chef tmpChef = objChef.GetComponent<Chef>();
             if (CheckFood(strCityName, tmpChef)) {
                 _FoodWaring.SetActive(true);
                 m_uiManager.m_iFoodPage = 1;
@@ -852,9 +851,9 @@ public class GameManager : MonoBehaviour {
             iTotalLevel += tmpChef.m_levelFood1 + tmpChef.m_levelFood2 + tmpChef.m_levelFood3 + tmpChef.m_levelFood4;
         }
 
-        tmpResult = GameObject.Find(strCityName + "/chefRed/eye");
-        if (tmpResult != null) {
-            Chef tmpChef = tmpResult.GetComponent<Chef>();
+        objChef = GameObject.Find(strCityName + "/chefRed/eye");
+        if (objChef != null) {
+            Chef tmpChef = objChef.GetComponent<Chef>();
             if (CheckFood(strCityName, tmpChef)) {
                 _FoodWaring.SetActive(true);
                 m_uiManager.m_iFoodPage = 2;
