@@ -272,7 +272,7 @@ public class UIManager : MonoBehaviour
 
 
 
-        if (m_bShowFat == false)
+        if (!m_bShowFat)
         {
 			
             m_tcFat += Time.unscaledDeltaTime;
@@ -414,7 +414,7 @@ public class UIManager : MonoBehaviour
         _TouchLayer.GetComponent<TouchLayer>().m_bDown = false;
 
         //sound
-        if (bEnable == false)
+        if (!bEnable)
         {
             m_mainCamera._bMuteMusic = true;
             m_mainCamera._bMuteSound = true;
@@ -508,23 +508,23 @@ public class UIManager : MonoBehaviour
     {
         string strCity = Camera.main.GetComponent<MainCamera>()._CurrentCityName;
 
-        double nSpeed = (GameObject.Find(strCity + "/conveyor_belt").GetComponent<ConveyorBelt>().m_iSpeedIndex + 1) * 0.15f;
-        double delayClean = nSpeed;
+        double dSpeed = (GameObject.Find(strCity + "/conveyor_belt").GetComponent<ConveyorBelt>().m_iSpeedIndex + 1) * 0.15f;
+        double dBaseSpeed = dSpeed;
 
         CityManager cityManager = GameObject.Find(strCity + "/CityManager").GetComponent<CityManager>();
 
 
         for (int i = 0; i < cityManager.m_listCustomers.Count; i++)
         {
-            nSpeed = delayClean;
+            dSpeed = dBaseSpeed;
             PolyNavAgent polyNavAgent = cityManager.m_listCustomers[i].GetComponent<PolyNavAgent>();
             Customer customer = cityManager.m_listCustomers[i].GetComponent<Customer>();
-            nSpeed += 3f;
-            customer._Speed = nSpeed;
-            polyNavAgent.maxSpeed = (float)nSpeed;
-            polyNavAgent.mass = (float)nSpeed;
-            polyNavAgent.accelerationRate = (float)nSpeed;
-            polyNavAgent.decelerationRate = (float)nSpeed;
+            dSpeed += 3f;
+            customer._Speed = dSpeed;
+            polyNavAgent.maxSpeed = (float)dSpeed;
+            polyNavAgent.mass = (float)dSpeed;
+            polyNavAgent.accelerationRate = (float)dSpeed;
+            polyNavAgent.decelerationRate = (float)dSpeed;
         }
     }
 
@@ -556,9 +556,9 @@ public class UIManager : MonoBehaviour
         {
             Destroy(m_objBeltAni);
         }
-        m_objBeltAni = Instantiate(objBelt, GameObject.Find(strEffectPosName).transform.position, Quaternion.identity) as GameObject;
+        m_objBeltAni = Instantiate(objBelt, GameObject.Find(strEffectPosName).transform.position, Quaternion.identity);
         m_armBelt = m_objBeltAni.GetComponentInChildren<UnityArmatureComponent>();
-        m_armBelt.AddDBEventListener(DragonBones.EventObject.COMPLETE, OnAniBelt);
+        m_armBelt.AddDBEventListener(EventObject.COMPLETE, OnAniBelt);
         m_armBelt.animation.Play("newAnimation", 1);
 
         //加速音效
@@ -624,9 +624,9 @@ public class UIManager : MonoBehaviour
                 Destroy(m_objChairAni);
             }
             m_objChairAni = Instantiate(objChair, new Vector3(fx, fy, 0),
-                cityManager.m_listChairPoint[listLocked[index]].transform.rotation) as GameObject;
+                cityManager.m_listChairPoint[listLocked[index]].transform.rotation);
             m_armChair = m_objChairAni.GetComponentInChildren<UnityArmatureComponent>();
-            m_armChair.AddDBEventListener(DragonBones.EventObject.COMPLETE, OnAniChair);
+            m_armChair.AddDBEventListener(EventObject.COMPLETE, OnAniChair);
             m_armChair.animation.Stop(null);
             m_armChair.animation.Play("newAnimation", 1);
 
@@ -684,9 +684,9 @@ public class UIManager : MonoBehaviour
     {
 
         m_mainCamera.PlayClose();
-        double current = Math.Ceiling(GameManager._Instance.GetOfflineRewards()) ;
+        double dOfflineRewards = Math.Ceiling(GameManager._Instance.GetOfflineRewards()) ;
 
-        GameManager._Instance.m_ulTotalMoney += (ulong)current;
+        GameManager._Instance.m_ulTotalMoney += (ulong)dOfflineRewards;
         EnableChefLock(true);
         EnableChefUp(true);
         _DlgOfflineRewards.SetActive(false);
@@ -696,9 +696,9 @@ public class UIManager : MonoBehaviour
     /// 显示离线收益界面
     private void ShowOfflineRewardsDlg()
     {
-        double current = Math.Ceiling( GameManager._Instance.GetOfflineRewards());
+        double dOfflineRewards = Math.Ceiling( GameManager._Instance.GetOfflineRewards());
 
-        if (current != 0)
+        if (dOfflineRewards != 0)
         {
             if (GameManager._Instance.m_iGuide > GameManager._Instance.m_iTotalGuide)
             {
@@ -707,7 +707,7 @@ public class UIManager : MonoBehaviour
                 EnableChefLock(false);
                 _DlgOfflineRewards.SetActive(true);
                 
-                GameObject.Find("Canvas/DlgOfflineRewards/BgOfflineRewards/Container/TxtValue").GetComponent<Text>().text = Comm.ConvertToUnit(current);
+                GameObject.Find("Canvas/DlgOfflineRewards/BgOfflineRewards/Container/TxtValue").GetComponent<Text>().text = Comm.ConvertToUnit(dOfflineRewards);
                 GameObject.Find("Main Camera").GetComponent<MainCamera>().PlayCoin();
             }
         }
@@ -818,25 +818,25 @@ public class UIManager : MonoBehaviour
         EnableChefUp(false);
         EnableChefLock(false);
 
-        ulong uiPrice = 0;
+        ulong ulPrice = 0;
         if (obj.transform.parent.name == "LockedChefWhite")
         {
-            uiPrice = m_valueConfig.dtChef[obj.transform.parent.parent.name][0].ulPrice;
+            ulPrice = m_valueConfig.dtChef[obj.transform.parent.parent.name][0].ulPrice;
             m_strWhichChef = "white";
         }
         if (obj.transform.parent.name == "LockedChefRed")
         {
-            uiPrice = m_valueConfig.dtChef[obj.transform.parent.parent.name][1].ulPrice;
+            ulPrice = m_valueConfig.dtChef[obj.transform.parent.parent.name][1].ulPrice;
             m_strWhichChef = "red";
         }
 
-        GameObject.Find("Canvas/DlgChefUnlocked/Box/TxtPrice").GetComponent<Text>().text = "$" + Comm.ConvertToUnit(uiPrice);
+        GameObject.Find("Canvas/DlgChefUnlocked/Box/TxtPrice").GetComponent<Text>().text = "$" + Comm.ConvertToUnit(ulPrice);
 
-        if (uiPrice <= GameManager._Instance.m_ulTotalMoney)
+        if (ulPrice <= GameManager._Instance.m_ulTotalMoney)
         {
             _BtnDisChefUnlocked.SetActive(false);
             m_cityManager = GameObject.Find(obj.transform.parent.parent.name + "/CityManager").GetComponent<CityManager>();
-            m_ulPriceForUnlockChef = uiPrice;
+            m_ulPriceForUnlockChef = ulPrice;
         }
         else
         {
@@ -1267,7 +1267,7 @@ public class UIManager : MonoBehaviour
             GameObject.Find("MusicManager").GetComponent<MusicManager>().SetVolume(0);
 
             Vector3 pos = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
-            m_objGameChange = Instantiate(objPrefab, new Vector3(pos.x, pos.y, -5), Quaternion.identity) as GameObject;
+            m_objGameChange = Instantiate(objPrefab, new Vector3(pos.x, pos.y, -5), Quaternion.identity);
         }
     }
 
@@ -1277,7 +1277,7 @@ public class UIManager : MonoBehaviour
     void ShowGameFat()
     {
         Vector3 pos = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
-        m_objGameFat = Instantiate(Resources.Load<GameObject>("Prefabs/GameFat"), new Vector3(pos.x, pos.y, -5), Quaternion.identity) as GameObject;
+        m_objGameFat = Instantiate(Resources.Load<GameObject>("Prefabs/GameFat"), new Vector3(pos.x, pos.y, -5), Quaternion.identity);
     }
 
     /// 显示加速效果，设置传送带速度加快一倍
@@ -1353,10 +1353,10 @@ public class UIManager : MonoBehaviour
                 int iMin = m_iCoinTime / 60;
                 int iSec = m_iCoinTime % 60;
 
-                GameObject objTmp = GameObject.FindGameObjectWithTag("MulCountdown");
-                if (objTmp != null)
+                GameObject objMulCountdown = GameObject.FindGameObjectWithTag("MulCountdown");
+                if (objMulCountdown != null)
                 {
-                    objTmp.GetComponent<Text>().text = iMin.ToString().PadLeft(2, '0') + ":" + iSec.ToString().PadLeft(2, '0');
+                    objMulCountdown.GetComponent<Text>().text = iMin.ToString().PadLeft(2, '0') + ":" + iSec.ToString().PadLeft(2, '0');
                 }
 
                 SceneParam.iAdCountdown = m_iCoinTime;
@@ -1382,11 +1382,11 @@ public class UIManager : MonoBehaviour
 
         m_mainCamera.PlayClose();
 
-        double current = Math.Ceiling(GameManager._Instance.GetOfflineRewards());
+        double dOfflineRewards = Math.Ceiling(GameManager._Instance.GetOfflineRewards());
     
 
 
-        GameManager._Instance.m_ulTotalMoney += (ulong)current;
+        GameManager._Instance.m_ulTotalMoney += (ulong)dOfflineRewards;
         EnableChefLock(true);
         EnableChefUp(true);
         _DlgOfflineRewards.SetActive(false);
@@ -1407,15 +1407,15 @@ public class UIManager : MonoBehaviour
     void ProcessDouble()
     {
         m_mainCamera.PlayClose();
-        double current = Math.Ceiling(GameManager._Instance.GetOfflineRewards());
+        double dOfflineRewards = Math.Ceiling(GameManager._Instance.GetOfflineRewards());
 
         if (m_bShowAd)
         {
-            GameManager._Instance.m_ulTotalMoney += ((ulong)current * 2);
+            GameManager._Instance.m_ulTotalMoney += ((ulong)dOfflineRewards * 2);
         }
         else
         {
-            GameManager._Instance.m_ulTotalMoney += (ulong)current;
+            GameManager._Instance.m_ulTotalMoney += (ulong)dOfflineRewards;
         }
 
         EnableChefLock(true);
@@ -1573,7 +1573,7 @@ public class UIManager : MonoBehaviour
                 break;
         }
 
-        _GuideDialogText.transform.parent.transform.position = new Vector3(_GuideDialogText.transform.parent.transform.position.x, pos.y - 240, _GuideDialogText.transform.parent.transform.position.z);
+        _GuideDialogText.transform.parent.position = new Vector3(_GuideDialogText.transform.parent.position.x, pos.y - 240, _GuideDialogText.transform.parent.position.z);
         _GuideDialogText.GetComponent<Text>().text = msg;
         _GuideDialog.transform.position = pos;
 
@@ -1931,7 +1931,7 @@ public class UIManager : MonoBehaviour
             return;
         }
 
-        string strPirce = GameObject.Find(obj.transform.parent.parent.name + "/" + obj.transform.parent.name + "/Unlocked/Price").GetComponent<Text>().text;
+        string strPrice = GameObject.Find(obj.transform.parent.parent.name + "/" + obj.transform.parent.name + "/Unlocked/Price").GetComponent<Text>().text;
         GameManager._Instance.m_ulTotalMoney -= (ulong)cost;
 
         ReflushFoodUpgradeDlg(Camera.main.GetComponent<MainCamera>()._CurrentCityName);
@@ -3453,7 +3453,7 @@ public class UIManager : MonoBehaviour
     private bool m_bCanAni = false;
     private GameObject m_objReward;
     private double m_dTip;
-    private TextMeshPro textMesh;  
+    private TextMeshPro m_textReward;
     private bool m_bResume = false;
     private float m_fLessenSpeed =6.0f;
     private float m_fMoveSpeed = 50f;
@@ -3482,11 +3482,11 @@ public class UIManager : MonoBehaviour
 
     private void CreateAniReward()
     {
-        GameObject obj = Resources.Load<GameObject>("Prefabs/WalletReward");
-        if (obj)
+        GameObject objRes = Resources.Load<GameObject>("Prefabs/WalletReward");
+        if (objRes)
         {
             Vector3 pos= new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, -6);
-            m_objReward = Instantiate(obj, pos, Quaternion.identity) as GameObject;
+            m_objReward = Instantiate(objRes, pos, Quaternion.identity);
             if (m_objReward)
             {
                 m_objReward.GetComponentInChildren<TextMeshPro>().text = "<size=10>+</size>" + Comm.ConvertToUnit(m_dTip);
@@ -3513,7 +3513,7 @@ public class UIManager : MonoBehaviour
         m_dTip = SceneParam.iUnlockCityNumber * SceneParam.iUnlockCityNumber * SceneParam.iUnlockCityNumber * UnityEngine.Random.Range(40000, 100000);
         _DlgWalletBonus.SetActive(true);
         GameObject.Find("DlgWalletBonus/Container/TxtValue").GetComponent<Text>().text = Comm.ConvertToUnit(m_dTip);
-        UnityEngine.Camera.main.GetComponent<MainCamera>().PlayCoin();
+        Camera.main.GetComponent<MainCamera>().PlayCoin();
     }
 
     /// 点击领取钱包的奖金
@@ -3522,7 +3522,7 @@ public class UIManager : MonoBehaviour
         _DlgWalletBonus.SetActive(false);
         GameManager._Instance.m_ulTotalMoney += (ulong)m_dTip;
         GameManager._Instance.ShowTotalMoney();
-        UnityEngine.Camera.main.GetComponent<MainCamera>().PlayTip();
+        Camera.main.GetComponent<MainCamera>().PlayTip();
 
     }
 
@@ -3534,13 +3534,13 @@ public class UIManager : MonoBehaviour
     {
         if (m_bRewardEnlarge)
         {
-            if (!textMesh)
+            if (!m_textReward)
             {
-                textMesh = m_objReward.GetComponentInChildren<TextMeshPro>();
+                m_textReward = m_objReward.GetComponentInChildren<TextMeshPro>();
             }
-            textMesh.fontSize+= 3;
+            m_textReward.fontSize+= 3;
 
-            if (textMesh.fontSize >= 15)
+            if (m_textReward.fontSize >= 15)
             {
                 m_bRewardEnlarge = false;
 
@@ -3566,12 +3566,12 @@ public class UIManager : MonoBehaviour
                 print("m_objReward is null");
                 return;
             }
-            if (!textMesh)
+            if (!m_textReward)
             {
-                textMesh = m_objReward.GetComponentInChildren<TextMeshPro>();
+                m_textReward = m_objReward.GetComponentInChildren<TextMeshPro>();
             }
-            textMesh.fontSize-=3;
-            if (textMesh.fontSize  <= 8)
+            m_textReward.fontSize-=3;
+            if (m_textReward.fontSize  <= 8)
             {
                 m_bRewardLessen = false;
             }
@@ -3598,7 +3598,7 @@ public class UIManager : MonoBehaviour
                     Destroy(m_objReward);
                 }
 
-                UnityEngine.Camera.main.GetComponent<MainCamera>().PlayTip();
+                Camera.main.GetComponent<MainCamera>().PlayTip();
             }
         }
     }
@@ -3667,7 +3667,7 @@ public class UIManager : MonoBehaviour
     public bool CanClick()
     {
         if (_DlgSetting.activeSelf || _DlgOfflineRewards.activeSelf || _DlgQuit.activeSelf || _DlgChefUnlocked.activeSelf
-            || _DlgChefUpgrade.activeSelf || _DlgQuit.activeSelf || _DlgAdv.activeSelf || _DlgWalletBonus.activeSelf
+            || _DlgChefUpgrade.activeSelf || _DlgAdv.activeSelf || _DlgWalletBonus.activeSelf
             || m_objGameChange != null || _DlgFoodUpgrade.activeSelf)
         {
             return false;
@@ -3696,7 +3696,7 @@ public class UIManager : MonoBehaviour
     /// 停止总金额和钱包的动画并复位
     void ResumeAni()
     {
-        GameManager._Instance.m_tfTotalMoney.transform.DOKill(false);
+        GameManager._Instance.m_tfTotalMoney.DOKill(false);
         GameManager._Instance.m_tfTotalMoney.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
         m_wallet.transform.GetChild(0).DOKill(false);
