@@ -53,7 +53,7 @@ public class Chef : MonoBehaviour
 	/// </summary>
 	private int m_iChefIndex;
 	private CityManager m_cityManager;
-	private float local_fTimeCount = 0;
+	private float m_fTimeCount = 0;
 
 	private void Start()
 	{
@@ -82,10 +82,10 @@ public class Chef : MonoBehaviour
 		{ return; }
 
 		// The timer waits at _NeedTime until a finish point is free, then cooks at once.
-		local_fTimeCount += Time.deltaTime;
-		if (local_fTimeCount >= _NeedTime && MakeFood())
+		m_fTimeCount += Time.deltaTime;
+		if (m_fTimeCount >= _NeedTime && MakeFood())
 		{
-			local_fTimeCount = 0;
+			m_fTimeCount = 0;
 		}
 	}
 

@@ -49,7 +49,7 @@ public class CityManager : MonoBehaviour
 	/// Accumulates frame time toward _ProduceSecond and is reset to zero on every attempt, locked
 	/// city or not.
 	/// </summary>
-	private float local_fTimeCount = 0;
+	private float m_fTimeCount = 0;
 	#endregion
 
 	#region Process
@@ -78,10 +78,10 @@ public class CityManager : MonoBehaviour
 	}
 	private void Update()
 	{
-		local_fTimeCount += Time.deltaTime;
-		if (local_fTimeCount >= _ProduceSecond)
+		m_fTimeCount += Time.deltaTime;
+		if (m_fTimeCount >= _ProduceSecond)
 		{
-			local_fTimeCount = 0;
+			m_fTimeCount = 0;
 			// The timer is consumed even when the city is locked, so no spawn is queued up for
 			// later.
 			if (_bUnlocked)
@@ -91,11 +91,11 @@ public class CityManager : MonoBehaviour
 				if(GameObject.FindGameObjectWithTag("MainCanvas") == null)
 				{ return; }
 
-				MainCamera MainCamera = Camera.main.GetComponent<MainCamera>();
+				MainCamera mainCamera = Camera.main.GetComponent<MainCamera>();
 				// Only the city on screen or the one being scrolled to spawns customers.
-				bool bCondition = transform.parent.name == MainCamera._CurrentCityName 
-									|| transform.parent.name == MainCamera._NextCityName;
-				if(bCondition)
+				bool bInView = transform.parent.name == mainCamera._CurrentCityName 
+									|| transform.parent.name == mainCamera._NextCityName;
+				if(bInView)
 					ProduceCustomer();
 			}
 		}
@@ -119,13 +119,13 @@ public class CityManager : MonoBehaviour
 	{
 		for (int i = 0; i < m_listChairPoint.Count; i++)
 		{
-			if (m_listChairPoint[i].GetComponent<Chair>().m_bSeated == false && m_listChairPoint[i].GetComponent<Chair>().m_bUnlocked)
+			if (!m_listChairPoint[i].GetComponent<Chair>().m_bSeated && m_listChairPoint[i].GetComponent<Chair>().m_bUnlocked)
 			{
 				// Upper bound is exclusive for ints, so the prefab index is 1 to 6.
 				int iIndex = Random.Range(1,7);
 				string strPrefabsName = "Prefabs/customer" + iIndex;
 				GameObject prefabsCustomer = Resources.Load<GameObject>(strPrefabsName);
-				GameObject objCustomer = (GameObject)Instantiate(prefabsCustomer, 
+				GameObject objCustomer = Instantiate(prefabsCustomer, 
 										m_objBornPoint.position, 
 										Quaternion.identity);
 
@@ -185,10 +185,6 @@ public class CityManager : MonoBehaviour
                 {
                     m_listChairPoint[i].GetComponent<Chair>().m_bUnlocked = true;
 					break;
-				}
-				default:
-				{
-					{ continue; }
 				}
 			}
 			
@@ -330,7 +326,7 @@ public class CityManager : MonoBehaviour
 		{ m_objLockedChefBlack.SetActive(true); }
 
 		if (archiveCity.chefWhite.bUnlocked)
-		{ m_objChefWhite.SetActive(true); ; }
+		{ m_objChefWhite.SetActive(true); }
 		else
 		{ m_objLockedChefWhite.SetActive(true); }
 
@@ -382,9 +378,9 @@ public class CityManager : MonoBehaviour
 				// plates start from it too.
 				prefabPlate.GetComponent<SpriteRenderer>().sprite = sp;
 				GameObject plate = Instantiate(prefabPlate, 
-											finishPoint.gameObject.transform.position, 
+											finishPoint.transform.position, 
 											Quaternion.identity);
-				plate.transform.parent = finishPoint.gameObject.transform;
+				plate.transform.parent = finishPoint.transform;
 
 				// Plate children in order: base, main, and two accessory slots.
 				var trBase = plate.transform.GetChild(0);
@@ -394,7 +390,7 @@ public class CityManager : MonoBehaviour
 
 				var foods = GameManager._Instance.m_listFoods;
 				Food food1 = null, food2 = null, food3 = null, food4 = null;
-				int iHasFood = 0;
+				int iFoodCount = 0;
 				// Each saved food id is looked up in the global food list; ids not found leave
 				// that slot's sprite unchanged.
 				for (int j = 0; j < foods.Count; j++)
@@ -404,34 +400,34 @@ public class CityManager : MonoBehaviour
 						food1 = foods[j];
 						trBase.GetComponent<SpriteRenderer>().sprite = food1.m_img;
 						plate.GetComponent<Plate>().m_listFoods.Add(food1);
-						iHasFood++;
+						iFoodCount++;
 					}
 					if (listFinishPoint[i].iFoodId2 == foods[j].m_iFoodId)
 					{
 						food2 = foods[j];
 						trMain.GetComponent<SpriteRenderer>().sprite = food2.m_img;
 						plate.GetComponent<Plate>().m_listFoods.Add(food2);
-						iHasFood++;
+						iFoodCount++;
 					}
 					if (listFinishPoint[i].iFoodId3 == foods[j].m_iFoodId)
 					{
 						food3 = foods[j];
 						trAccessories1.GetComponent<SpriteRenderer>().sprite = food3.m_img;
 						plate.GetComponent<Plate>().m_listFoods.Add(food3);
-						iHasFood++;
+						iFoodCount++;
 					}
 					if (listFinishPoint[i].iFoodId4 == foods[j].m_iFoodId)
 					{
 						food4 = foods[j];
 						trAccessories2.GetComponent<SpriteRenderer>().sprite = food4.m_img;
 						plate.GetComponent<Plate>().m_listFoods.Add(food4);
-						iHasFood++;
+						iFoodCount++;
 					}
 				}
 				// A plate holding a single food gets its base centred on the plate.
-				if (iHasFood == 1)
+				if (iFoodCount == 1)
 				{
-					trBase.transform.position = plate.transform.position;
+					trBase.position = plate.transform.position;
 				}
 			}
 		}
@@ -453,37 +449,37 @@ public class CityManager : MonoBehaviour
 				string strPrefabsName = "Prefabs/customer" + iIndex;
 				GameObject prefabsCustomer = Resources.Load<GameObject>(strPrefabsName);
 				Vector3 position = new Vector3((float)listCustomer[i].dX, (float)listCustomer[i].dY, 0);
-				GameObject objCustomer = (GameObject)Instantiate(prefabsCustomer,
+				GameObject objCustomer = Instantiate(prefabsCustomer,
 										position,
 										Quaternion.identity);
 
-				Customer objComponentCustomer = objCustomer.GetComponent<Customer>();
+				Customer customer = objCustomer.GetComponent<Customer>();
                 // Random eat time so restored customers don't check out together.
-                objComponentCustomer.m_fEatTime = Random.Range(0, 4); // 等于吃饭时间，两个人不会同时结账
-                objComponentCustomer.m_iPrefabsIndex = iIndex;
-                objComponentCustomer.m_objChairPoint = m_listChairPoint[listCustomer[i].iChairIndex];
-				objComponentCustomer.m_iChairIndex = listCustomer[i].iChairIndex;
+                customer.m_fEatTime = Random.Range(0, 4); // 等于吃饭时间，两个人不会同时结账
+                customer.m_iPrefabsIndex = iIndex;
+                customer.m_objChairPoint = m_listChairPoint[listCustomer[i].iChairIndex];
+				customer.m_iChairIndex = listCustomer[i].iChairIndex;
 
-                objComponentCustomer.m_iStandIndex = listCustomer[i].iStandIndex;
+                customer.m_iStandIndex = listCustomer[i].iStandIndex;
 				// A stand index of -1 means the customer has no stand point yet.
 				if(listCustomer[i].iStandIndex == -1)
-				{ objComponentCustomer.m_objStandPoint = null; }
+				{ customer.m_objStandPoint = null; }
 				else
 				{
-                    objComponentCustomer.m_objStandPoint = m_listFinishPoint[listCustomer[i].iStandIndex].GetChild(0);
+                    customer.m_objStandPoint = m_listFinishPoint[listCustomer[i].iStandIndex].GetChild(0);
                 }
                 
-				objComponentCustomer.m_iCurrentBev = listCustomer[i].iCurrentBev;
-				objComponentCustomer.m_bCanPlay_ANI_ZOULU = listCustomer[i].bCanPlay_ANI_ZOULU;
-				objComponentCustomer.m_bCanPlay_ANI_ZUOXIA = listCustomer[i].bCanPlay_ANI_ZUOXIA;
-				objComponentCustomer.m_bCanPlay_ANI_QISHEN = listCustomer[i].bCanPlay_ANI_QISHEN;
-				objComponentCustomer.m_bCanPlay_ANI_NAPANZI = listCustomer[i].bCanPlay_ANI_NAPANZI;
-				objComponentCustomer.m_bCanPlay_ANI_NAPANZIZOU = listCustomer[i].bCanPlay_ANI_NAPANZIZOU;
-				objComponentCustomer.m_bCanPlay_ANI_CHIFAN = listCustomer[i].bCanPlay_ANI_CHIFAN;
+				customer.m_iCurrentBev = listCustomer[i].iCurrentBev;
+				customer.m_bCanPlay_ANI_ZOULU = listCustomer[i].bCanPlay_ANI_ZOULU;
+				customer.m_bCanPlay_ANI_ZUOXIA = listCustomer[i].bCanPlay_ANI_ZUOXIA;
+				customer.m_bCanPlay_ANI_QISHEN = listCustomer[i].bCanPlay_ANI_QISHEN;
+				customer.m_bCanPlay_ANI_NAPANZI = listCustomer[i].bCanPlay_ANI_NAPANZI;
+				customer.m_bCanPlay_ANI_NAPANZIZOU = listCustomer[i].bCanPlay_ANI_NAPANZIZOU;
+				customer.m_bCanPlay_ANI_CHIFAN = listCustomer[i].bCanPlay_ANI_CHIFAN;
 
-				objComponentCustomer._Speed = listCustomer[i].dSpeed;
+				customer._Speed = listCustomer[i].dSpeed;
 				// Customers in QuickDone are drawn at 90% scale.
-				if (objComponentCustomer.m_iCurrentBev == (int)BevState.QuickDone)
+				if (customer.m_iCurrentBev == (int)BevState.QuickDone)
 				{ objCustomer.transform.localScale = new Vector3(0.9f, 0.9f, 1.0f); }
 				
 				objCustomer.transform.localEulerAngles = new Vector3(0, 0, (float)listCustomer[i].dRotationZ);
@@ -496,16 +492,16 @@ public class CityManager : MonoBehaviour
 					var prefabPlate = Resources.Load<GameObject>("Prefabs/plate");
 					prefabPlate.GetComponent<SpriteRenderer>().sprite = sp;
                     GameObject plate = Instantiate(prefabPlate,
-											objCustomer.transform.GetChild(0).transform.position,
+											objCustomer.transform.GetChild(0).position,
 											Quaternion.identity);
 
 					// The plate follows the customer by being parented to it, placed at its first
 					// child.
 					plate.transform.parent = objCustomer.transform;
-					objComponentCustomer.m_objPlate = plate.transform;
+					customer.m_objPlate = plate.transform;
 
-                    objComponentCustomer.m_objPlate.GetComponent<Plate>().m_strPlateName = listCustomer[i].strPlateName;
-                    objComponentCustomer.m_objPlate.GetComponent<Plate>().m_strChef = listCustomer[i].strChef;
+                    customer.m_objPlate.GetComponent<Plate>().m_strPlateName = listCustomer[i].strPlateName;
+                    customer.m_objPlate.GetComponent<Plate>().m_strChef = listCustomer[i].strChef;
 
                     var trBase = plate.transform.GetChild(0);
 					var trMain = plate.transform.GetChild(1);

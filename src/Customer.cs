@@ -65,7 +65,7 @@ public class Customer : MonoBehaviour
 	private PolyNavAgent m_agent;
 	private UnityArmatureComponent m_armature;
 	private string m_strAni = "";
-	private float local_fTimeCount = 0;
+	private float m_fTimeCount = 0;
 
 	private void Start()
 	{
@@ -172,8 +172,8 @@ public class Customer : MonoBehaviour
 			m_objStandPoint = null;
 		}
 
-		local_fTimeCount += Time.deltaTime;
-		if (local_fTimeCount >= m_fTakeTime)
+		m_fTimeCount += Time.deltaTime;
+		if (m_fTimeCount >= m_fTakeTime)
 		{ SetBev(BevState.BackToChair); }
 	}
 
@@ -187,8 +187,8 @@ public class Customer : MonoBehaviour
 	void Eat()
 	{
 		PlayAni(ref m_bCanPlay_ANI_CHIFAN, "chifan", 0);
-		local_fTimeCount += Time.deltaTime;
-		if (local_fTimeCount >= m_fEatTime)
+		m_fTimeCount += Time.deltaTime;
+		if (m_fTimeCount >= m_fEatTime)
 		{ SetBev(BevState.QuickDone); }
 	}
 
@@ -202,8 +202,8 @@ public class Customer : MonoBehaviour
 		if (m_objPlate != null)
 		{ Pay(); }
 
-		local_fTimeCount += Time.deltaTime;
-		if (local_fTimeCount >= m_fDoneTime)
+		m_fTimeCount += Time.deltaTime;
+		if (m_fTimeCount >= m_fDoneTime)
 		{
 			transform.localScale = Vector3.one;
 			SetBev(BevState.Leave);
@@ -301,7 +301,7 @@ public class Customer : MonoBehaviour
 	void SetBev(BevState bev)
 	{
 		m_iCurrentBev = (int)bev;
-		local_fTimeCount = 0;
+		m_fTimeCount = 0;
 		switch (bev)
 		{
 			case BevState.WaitPlate: m_bCanPlay_ANI_ZUOXIA = true; break;

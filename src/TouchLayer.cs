@@ -36,7 +36,7 @@ public class TouchLayer : MonoBehaviour
     /// Unscaled seconds the press has lasted.
     /// </summary>
     [HideInInspector]
-    public float local_fTimeCount = 0;
+    public float m_fTimeCount = 0;
     /// <summary>
     /// While set, the current city follows the camera; while off, the camera scrolls but
     /// MainCamera._CurrentCityName stays.
@@ -66,14 +66,14 @@ public class TouchLayer : MonoBehaviour
         {
             m_bDown = true;
             m_bCanMove = false;
-            local_fTimeCount = 0;
+            m_fTimeCount = 0;
             m_vt3LastPos = Input.mousePosition;
         }
 
         if (m_bDown && Input.GetMouseButton(0))
         {
-            local_fTimeCount += Time.unscaledDeltaTime;
-            if (local_fTimeCount >= m_fMoveDelay)
+            m_fTimeCount += Time.unscaledDeltaTime;
+            if (m_fTimeCount >= m_fMoveDelay)
             {
                 m_bCanMove = true;
             }
@@ -89,7 +89,7 @@ public class TouchLayer : MonoBehaviour
         {
             m_bDown = false;
             m_bCanMove = false;
-            local_fTimeCount = 0;
+            m_fTimeCount = 0;
         }
     }
 

@@ -1198,7 +1198,7 @@ public class UIManager : MonoBehaviour
             _Fat.SetActive(false);
             EnableForMini(false);
             TouchLayer touchLayer = _TouchLayer.GetComponent<TouchLayer>();
-            touchLayer.local_fTimeCount = 0;
+            touchLayer.m_fTimeCount = 0;
             touchLayer.m_bCanMove = false;
             touchLayer.m_bDown = false;
             touchLayer.m_bCanChangeName = true;
