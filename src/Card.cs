@@ -33,14 +33,14 @@ public class Card : MonoBehaviour
     private void OnMouseDown()
     {
         GameObject goChange = GameObject.Find("GameChange(Clone)/GameManager");
-        ChangeGameManager changeScene = goChange.GetComponent<ChangeGameManager>();
-        changeScene.PlayChoose();
+        ChangeGameManager changeGameManager = goChange.GetComponent<ChangeGameManager>();
+        changeGameManager.PlayChoose();
 
         // A cup is picked once: its collider goes off.
         GetComponent<BoxCollider2D>().enabled = false;
 
-        changeScene.m_strTarget = transform.parent.name;
-        changeScene.m_bCanTarget = true;
+        changeGameManager.m_strTarget = transform.parent.name;
+        changeGameManager.m_bCanTarget = true;
 
         s_iTotalTimes++;
 
@@ -73,9 +73,9 @@ public class Card : MonoBehaviour
                 s_ulWon = SceneParam.ulMiniTotalPrice;
             }
 
-            changeScene.EnableCard(false);
-            changeScene._DlgBonus.SetActive(true);
-            changeScene.PlayBonus();
+            changeGameManager.EnableCard(false);
+            changeGameManager._DlgBonus.SetActive(true);
+            changeGameManager.PlayBonus();
 
             // The dialog shows what both picks added.
             GameObject.Find("GameChange(Clone)/Canvas/DlgBonus/TxtTotalPrice").GetComponent<Text>().text = Comm.ConvertToUnit(s_ulWon);

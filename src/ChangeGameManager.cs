@@ -50,7 +50,7 @@ public class ChangeGameManager : MonoBehaviour
 
     public GameObject _Countdown;
 
-    int m_id;
+    int m_iCardIndex;
 
     [HideInInspector]
     public FoodStore m_foodStore;
@@ -137,14 +137,14 @@ public class ChangeGameManager : MonoBehaviour
 
         // One random cup on each side gets a food sprite on its child at index 1; these are the
         // winning cups.
-        int randomLeft = Random.Range(0, m_listCardsLeft.Count);
-        int randomRight = Random.Range(0, m_listCardsRight.Count);
+        int iWinLeft = Random.Range(0, m_listCardsLeft.Count);
+        int iWinRight = Random.Range(0, m_listCardsRight.Count);
 
         int randomFoodLeft = Random.Range(0, m_foodStore.m_listFoods.Count);
         int randomFoodRight = Random.Range(0, m_foodStore.m_listFoods.Count);
 
-        m_listCardsLeft[randomLeft].GetChild(1).GetComponent<SpriteRenderer>().sprite = m_foodStore.m_listFoods[randomFoodLeft].m_imgUp;
-        m_listCardsRight[randomRight].GetChild(1).GetComponent<SpriteRenderer>().sprite = m_foodStore.m_listFoods[randomFoodRight].m_imgUp;
+        m_listCardsLeft[iWinLeft].GetChild(1).GetComponent<SpriteRenderer>().sprite = m_foodStore.m_listFoods[randomFoodLeft].m_imgUp;
+        m_listCardsRight[iWinRight].GetChild(1).GetComponent<SpriteRenderer>().sprite = m_foodStore.m_listFoods[randomFoodRight].m_imgUp;
 
         // Cups cannot be clicked until the shuffling ends.
         EnableCard(false);
@@ -283,9 +283,9 @@ public class ChangeGameManager : MonoBehaviour
     /// </summary>
     void OpenLid()
     {
-        if (m_bCanOpen&&m_id <= 5)
+        if (m_bCanOpen&&m_iCardIndex <= 5)
         {
-            GameObject go = GameObject.Find("Card" + m_id + "/Lid");
+            GameObject go = GameObject.Find("Card" + m_iCardIndex + "/Lid");
             go.transform.localPosition += new Vector3(0, Time.unscaledDeltaTime * m_fLidSpeed);
             if (go.transform.localPosition.y >= 0.7f)
             {
@@ -302,18 +302,18 @@ public class ChangeGameManager : MonoBehaviour
 
     void CloseLid()
     {
-        if (m_bCanClose && m_id <= 5)
+        if (m_bCanClose && m_iCardIndex <= 5)
         {
-            GameObject go = GameObject.Find("Card" + m_id + "/Lid");
+            GameObject go = GameObject.Find("Card" + m_iCardIndex + "/Lid");
             go.transform.localPosition -= new Vector3(0, Time.unscaledDeltaTime * m_fLidSpeed);
             if (go.transform.localPosition.y <= 0)
             {
                 go.transform.localPosition = new Vector3(0, 0, 0);
                 m_bCanClose = false;
-                m_id++;
+                m_iCardIndex++;
                 m_bCanOpen = true;
                 // Once all six cups, Card0 to Card5, have been shown, shuffling starts after one second.
-                if (m_id > 5)
+                if (m_iCardIndex > 5)
                 {
                     m_bCanClose = false;
                     m_bCanOpen = false;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// A tip coin: when tapped it grows, flies to the money counter while shrinking, then adds its tip.

@@ -22,21 +22,20 @@ public class Comm
     /// </summary>
     public static void SetGuideData()
     {
-        StreamWriter r = new StreamWriter(GuidePath);
-        r.Write("");
-        r.Flush();
-        r.Close();
+        StreamWriter writer = new StreamWriter(GuidePath);
+        writer.Write("");
+        writer.Flush();
+        writer.Close();
     }
     public static void WriteDebugLog(string str)
     {
-        using (StreamWriter r = new StreamWriter(DebugLog, true))
+        using (StreamWriter writer = new StreamWriter(DebugLog, true))
         {
-            string strDebugLog;
             // Each line is stamped with local time and the message in brackets.
-            strDebugLog = DateTime.Now.ToLocalTime().ToString() + " [ " + str + " ]\r\n";
-            r.Write(strDebugLog);
-            r.Flush();
-            r.Close();
+            string strDebugLog = DateTime.Now.ToLocalTime().ToString() + " [ " + str + " ]\r\n";
+            writer.Write(strDebugLog);
+            writer.Flush();
+            writer.Close();
         }
     }
    
@@ -56,53 +55,52 @@ public class Comm
 	/// Abbreviates by the digit count of the number's default string, for example 1234567 has 7
 	/// digits, giving 1.235m.
 	/// </summary>
-	public static string ConvertToUnit(double Number)
+	public static string ConvertToUnit(double dNumber)
 	{
 		string unit = "";
 		// The length counts every character of the text, so a decimal point or minus sign pushes a
 		// value into a larger unit.
-		int length = Number.ToString().Length;
-		double temp = 0;
+		int length = dNumber.ToString().Length;
+		double dValue = 0;
         int iDecimal = 1; // 保留小数
         if (length > 18)
 		{
-			temp = Number / 1000000000000000000; unit = "A";
+			dValue = dNumber / 1000000000000000000; unit = "A";
 			iDecimal = 3;
 		}
 		else if (length > 15)
 		{
-			temp = Number / 1000000000000000; unit = "q";
+			dValue = dNumber / 1000000000000000; unit = "q";
 			iDecimal = 3;
 		}
 		else if (length > 12)
 		{
-			temp = Number / 1000000000000; unit = "t";
+			dValue = dNumber / 1000000000000; unit = "t";
 			iDecimal = 3;
 		}
 		else if (length > 9)
 		{
-			temp = Number / 1000000000; unit = "b";
+			dValue = dNumber / 1000000000; unit = "b";
 			iDecimal = 3;
 		}
 		else if (length > 6)
 		{
-			temp = Number / 1000000; unit = "m";
+			dValue = dNumber / 1000000; unit = "m";
 			iDecimal = 3;
 		}
 		else if (length > 3)
 		{
-			temp = Number / 1000; unit = "k";
+			dValue = dNumber / 1000; unit = "k";
 			// k keeps 2 decimals, larger units 3: 1500 becomes 1.5k.
 			iDecimal = 2;
 		}
 		else
 		{
-			temp = Number;
+			dValue = dNumber;
 		}
 
-		temp = Math.Round(temp, iDecimal);
-		string strResult = temp + unit;
-		return strResult;
+		dValue = Math.Round(dValue, iDecimal);
+		return dValue + unit;
 	}
     #endregion
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Vector3 = UnityEngine.Vector3;
 
 public class ConveyorBelt : MonoBehaviour
 {
@@ -21,13 +20,13 @@ public class ConveyorBelt : MonoBehaviour
 		if(GameObject.FindGameObjectWithTag("MainCanvas") == null)
 		{ return; }
 
-		MainCamera MainCamera = Camera.main.GetComponent<MainCamera>();
+		MainCamera mainCamera = Camera.main.GetComponent<MainCamera>();
         // The belt turns only in an unlocked city that is on screen or next in view.
         if (cityManager._bUnlocked)
 		{
-			bool bCondition = MainCamera._CurrentCityName == transform.parent.name 
-								|| MainCamera._NextCityName == transform.parent.name;
-			if(bCondition)
+			bool bInView = mainCamera._CurrentCityName == transform.parent.name 
+								|| mainCamera._NextCityName == transform.parent.name;
+			if(bInView)
 				transform.Rotate(0, 0, Time.deltaTime * _Speed);
 		}
 	}

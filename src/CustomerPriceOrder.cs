@@ -5,12 +5,12 @@ public class CustomerPriceOrder : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Renderer renderer = transform.parent.GetComponent<Renderer>();
-        Renderer renderer2 = transform.GetComponent<Renderer>();
+        Renderer parentRenderer = transform.parent.GetComponent<Renderer>();
+        Renderer myRenderer = transform.GetComponent<Renderer>();
         // Copy the parent's layer and order so the price label draws at the same depth as its
         // parent, not behind it.
-        renderer2.sortingOrder = renderer.sortingOrder;
-        renderer2.sortingLayerID = renderer.sortingLayerID;
+        myRenderer.sortingOrder = parentRenderer.sortingOrder;
+        myRenderer.sortingLayerID = parentRenderer.sortingLayerID;
     }
 
     // Update is called once per frame

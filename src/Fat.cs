@@ -35,7 +35,7 @@ public class Fat : MonoBehaviour
     {
         if(!m_bGameOver)
         {
-            m_tcCountdown -= UnityEngine.Time.deltaTime;
+            m_tcCountdown -= Time.deltaTime;
             // The slider follows the remaining time until it goes below zero, then the payout runs
             // once.
             if (m_tcCountdown >= 0)

@@ -21,8 +21,7 @@ public class Ground : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         
-        int i = 0;
-        if (int.TryParse(collision.name,out i))
+        if (int.TryParse(collision.name,out _))
         {
             Destroy(collision.gameObject);
         }

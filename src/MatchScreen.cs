@@ -23,12 +23,11 @@ public class MatchScreen : MonoBehaviour
     /// </summary>
     void Match()
     {
-        float height = Screen.height;
         float orthographicSize = GetComponent<Camera>().orthographicSize;
-        float nScreenWHRatio = Screen.width * 1.0f / Screen.height;
-        if (orthographicSize * 2 * nScreenWHRatio < devWidth)
+        float fScreenWHRatio = Screen.width * 1.0f / Screen.height;
+        if (orthographicSize * 2 * fScreenWHRatio < devWidth)
         {
-            orthographicSize = devWidth / (2 * nScreenWHRatio);
+            orthographicSize = devWidth / (2 * fScreenWHRatio);
             GetComponent<Camera>().orthographicSize = orthographicSize;
         }
     }

@@ -50,7 +50,7 @@ public class MiniUIManager : MonoBehaviour
     {
         if(m_bCanGenerate)
         {
-            m_tcGenerateFood += UnityEngine.Time.deltaTime;
+            m_tcGenerateFood += Time.deltaTime;
             if (m_tcGenerateFood >= 0.5f)
             {
                 m_tcGenerateFood = 0;
@@ -80,13 +80,13 @@ public class MiniUIManager : MonoBehaviour
     {
         float y = m_fTopY + 1;
         int iPosRandom = Random.Range(0, m_listPos.Count);
-        Vector3 around = new Vector3(m_listPos[iPosRandom], y, 0);
+        Vector3 vt3Pos = new Vector3(m_listPos[iPosRandom], y, 0);
         int iFoodRandom = Random.Range(0, m_listFood.Count);
         // The object's name is its food index; Ground relies on a numeric name to destroy it.
         GameObject goImg = new GameObject(iFoodRandom+"");
         // Layer 8 presumably controls which objects the food collides with.
         goImg.layer = 8;
-        goImg.transform.position = around;
+        goImg.transform.position = vt3Pos;
         goImg.transform.localScale = new Vector3(2, 2, 1);
         goImg.AddComponent<SpriteRenderer>();
         goImg.GetComponent<SpriteRenderer>().sprite = m_listFood[iFoodRandom].m_img;

@@ -59,7 +59,7 @@ public class MusicManager : MonoBehaviour
     public void PlayMusic()
     {
         AudioSource[] source = GameObject.Find("Main Camera").GetComponents<AudioSource>();
-        CityManager listCity = GameObject.Find(m_mainCamera._CurrentCityName + "/CityManager").GetComponent<CityManager>();
+        CityManager cityManager = GameObject.Find(m_mainCamera._CurrentCityName + "/CityManager").GetComponent<CityManager>();
         if (m_mainCamera._bMuteSound)
         {
             source[0].mute = true;
@@ -69,9 +69,9 @@ public class MusicManager : MonoBehaviour
         else
         {
             int iUnlockedChair = 0;
-            for (int i = 0;i < listCity.m_listChairPoint.Count; i++)
+            for (int i = 0;i < cityManager.m_listChairPoint.Count; i++)
             {
-                if(listCity.m_listChairPoint[i].GetComponent<Chair>().m_bUnlocked)
+                if(cityManager.m_listChairPoint[i].GetComponent<Chair>().m_bUnlocked)
                 {
                     iUnlockedChair++;
                 }
@@ -109,7 +109,7 @@ public class MusicManager : MonoBehaviour
         {
             
             // A locked city mutes every source, including the tracks chosen above.
-            if (!listCity._bUnlocked)
+            if (!cityManager._bUnlocked)
             {
                 foreach (AudioSource item in source)
                 {

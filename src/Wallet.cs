@@ -18,7 +18,7 @@ public class Wallet : MonoBehaviour
         // Stop a shake still running, so its completion cannot kill this one, and reset so each
         // shake starts from zero, not a previous shake's leftover angle.
         transform.GetChild(0).DOKill(false);
-        transform.GetChild(0).transform.eulerAngles = new Vector3(0,0,0);
+        transform.GetChild(0).eulerAngles = new Vector3(0,0,0);
         // Shakes only around z, for two seconds.
         transform.GetChild(0).DOShakeRotation(2, new Vector3(0, 0, 50), 10, 90).OnComplete(() =>
         {
