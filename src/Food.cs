@@ -11,7 +11,8 @@ public class Food
     public Sprite m_img;
     public Sprite m_imgUp;
     /// <summary>
-    /// Unit price used for scoring during the bonus round.
+    /// Base price a customer pays for this food, before rate and level; also its score in the
+    /// falling-food mini-game.
     /// </summary>
     public double m_dUnitPrice;
     public double m_dLevel1UnlockPrice;

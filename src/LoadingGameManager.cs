@@ -10,7 +10,6 @@ public class LoadingGameManager : MonoBehaviour
     GameObject m_progress;
     GameObject m_txt;
     GameObject m_objLoading;
-    int i = 0;
 
     /// <summary>
     /// Both tagged objects must be present in the scene, otherwise the slider reset throws.

@@ -24,7 +24,7 @@ public class SeatContainer : MonoBehaviour
     void Update()
     {
         // First shown here rather than in Start, once every city has restored its chairs in its
-        // own Start; shown again when the city or the money changes, so BtnDisabled stays true,
+        // own Start; shown again when the city or the money changes, so BtnDisabled stays current,
         // and the badges that GameManager.CheckForUp reads from it follow.
         string strCityName = Camera.main.GetComponent<MainCamera>()._CurrentCityName;
         if (strCityName != m_strCityName || GameManager._Instance.m_ulTotalMoney != m_ulMoney)
