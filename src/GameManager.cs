@@ -429,6 +429,14 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
+    /// A file cut short or left empty by an interrupted write does not parse: null, as any parse
+    /// failure, so the backup is tried.
+    /// </summary>
+    private Save ParseSave(StreamReader sr) {
+        try { return JsonMapper.ToObject<Save>(sr.ReadToEnd()); } catch (JsonException) { return null; }
+    }
+
+    /// <summary>
     /// Fallback order: a complete primary, then a complete backup, then null. Null means a new
     /// game, and ResumeBaseData starts fresh from it.
     /// </summary>
@@ -437,18 +445,14 @@ public class GameManager : MonoBehaviour {
         Comm.WriteDebugLog("----开始读档----");
         if (File.Exists(Comm.SavePath)) {
             StreamReader sr = new StreamReader(Comm.SavePath);
-            // A file cut short or left empty by an interrupted write does not parse: null, as any
-            // parse failure, so the backup is tried.
-            Save saveData = null;
-            try { saveData = JsonMapper.ToObject<Save>(sr.ReadToEnd()); } catch (JsonException) { }
+            Save saveData = ParseSave(sr);
             sr.Close();
             if (saveData != null) {
                 if (!IsCompleted(saveData)) {
                     Comm.WriteDebugLog("主存档损坏");
                     if (File.Exists(Comm.SavePath2)) {
                         StreamReader sr2 = new StreamReader(Comm.SavePath2);
-                        Save saveData2 = null;
-                        try { saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd()); } catch (JsonException) { }
+                        Save saveData2 = ParseSave(sr2);
                         sr2.Close();
                         if (saveData2 != null) {
                             if (!IsCompleted(saveData2)) {
@@ -475,8 +479,7 @@ public class GameManager : MonoBehaviour {
                 Comm.WriteDebugLog("主存档解析失败");
                 if (File.Exists(Comm.SavePath2)) {
                     StreamReader sr2 = new StreamReader(Comm.SavePath2);
-                    Save saveData2 = null;
-                    try { saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd()); } catch (JsonException) { }
+                    Save saveData2 = ParseSave(sr2);
                     sr2.Close();
                     if (saveData2 != null) {
                         if (!IsCompleted(saveData2)) {
@@ -501,8 +504,7 @@ public class GameManager : MonoBehaviour {
             Comm.WriteDebugLog("主存档不存在");
             if (File.Exists(Comm.SavePath2)) {
                 StreamReader sr2 = new StreamReader(Comm.SavePath2);
-                Save saveData2 = null;
-                try { saveData2 = JsonMapper.ToObject<Save>(sr2.ReadToEnd()); } catch (JsonException) { }
+                Save saveData2 = ParseSave(sr2);
                 sr2.Close();
                 if (saveData2 != null) {
                     if (!IsCompleted(saveData2)) {
